@@ -1,0 +1,11 @@
+using System.Printing;
+
+namespace IsokorbKST.View.Steuerelemente.Drucken
+{
+    class DruckEinstellung
+    {
+        public DruckEinstellung()
+        {
+        }
+    }
+}

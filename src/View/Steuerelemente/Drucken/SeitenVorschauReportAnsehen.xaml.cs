@@ -1,0 +1,28 @@
+using System.Windows;
+using System.Windows.Controls;
+using Sollavex.Gemeinsam.Allgemein;
+using System.Windows.Markup;
+using ActiproSoftware.Windows.Media;
+using IsokorbKST.View.Steuerelemente.Konvertieren;
+using IsokorbKST.Properties;
+using IsokorbKST.ViewModels;
+using Sollavex.Gemeinsam.WPF.Bilder;
+using Ixlavio.Calculation.Isokorb.KST.Allgemein;
+using Ixlavio.Calculation.Isokorb.KST.Common.Monodrawing;
+
+namespace IsokorbKST.View.Steuerelemente.Drucken
+{
+    /// <summary>
+    /// Interaction logic for SeitenVorschauReportAnsehen.xaml
+    /// </summary>
+    public partial class SeitenVorschauReportAnsehen : FlowDocumentPageViewer
+    {
+        /// <summary>
+        /// Empty flow page viewer; the content comes entirely from the caller.
+        /// </summary>
+        public SeitenVorschauReportAnsehen()
+        {
+            this.InitializeComponent();
+        }
+    }
+}

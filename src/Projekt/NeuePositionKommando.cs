@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Input;
 using Sollavex.Gemeinsam.CAD.EngineDWG.Programm;
-using IsokorbKST.View.Registerkarten;
 using IsokorbKST.View.Steuerelemente;
 using IsokorbKST.ViewModels;
 

@@ -645,7 +645,7 @@ namespace IsokorbKST.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("de-DE,en-GB,en-US,en-CA,fr-CA,fr-FR,sl-SI,it-IT,hu-HU,cs-CZ,hr-HR,pl-PL")]
+        [global::System.Configuration.DefaultSettingValueAttribute("de-DE§en-GB§en-US§en-CA§fr-CA§fr-FR§sl-SI§it-IT§hu-HU§cs-CZ§hr-HR§pl-PL")]
         public string UnterstuetzteSparachen {
             get {
                 return ((string)(this["UnterstuetzteSparachen"]));

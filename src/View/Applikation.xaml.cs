@@ -41,6 +41,11 @@ namespace IsokorbKST.View
     private static double _programmStartDauer = Settings.Default.ProgrammStartDauer;
     private static Begrüßungsbildschirm _begrüßungsBildschirm;
 
+    /// <summary>
+    /// Ist das Ablaufdatum gesetzt und erreicht (wie in Application_Activated gerechnet).
+    /// </summary>
+    public bool IstAbgelaufen => _ablaufDatum != DateTime.MinValue && (_ablaufDatum - DateTime.Now).Days <= 0;
+
     public Applikation()
     {
       IstSetupStart = false;
@@ -239,7 +244,7 @@ namespace IsokorbKST.View
         // Auswahl des Textes nach dem klicken auf eine TextBox
         EventManager.RegisterClassHandler(typeof(Anschluss), UIElement.PreviewKeyDownEvent, new KeyEventHandler(Grid_PreviewKeyDown));
         EventManager.RegisterClassHandler(typeof(GeoTraeger), UIElement.PreviewKeyDownEvent, new KeyEventHandler(Grid_PreviewKeyDown));
-        EventManager.RegisterClassHandler(typeof(Position), UIElement.PreviewKeyDownEvent, new KeyEventHandler(Grid_PreviewKeyDown));
+        EventManager.RegisterClassHandler(typeof(Steuerelemente.Position), UIElement.PreviewKeyDownEvent, new KeyEventHandler(Grid_PreviewKeyDown));
         EventManager.RegisterClassHandler(typeof(Einwirkung), UIElement.PreviewKeyDownEvent, new KeyEventHandler(Grid_PreviewKeyDown));
         EventManager.RegisterClassHandler(typeof(GeoStirnplatte), UIElement.PreviewKeyDownEvent, new KeyEventHandler(Grid_PreviewKeyDown));
         EventManager.RegisterClassHandler(typeof(ProjektEigenschaften), UIElement.PreviewKeyDownEvent, new KeyEventHandler(Grid_PreviewKeyDown));

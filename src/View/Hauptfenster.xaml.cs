@@ -253,7 +253,7 @@ namespace IsokorbKST.View
                 foreach (var arg in args)
                 {
                     Fehler.Info(arg);
-                    if (arg.EndsWith(Const.ProjektDateiEndung, StringComparison.OrdinalIgnoreCase))
+                    if (arg.EndsWith(IsokorbKST.Projekt.Einstellungen.DateiEndung, StringComparison.OrdinalIgnoreCase))
                     {
                         var pfad = arg;
                         if (!string.IsNullOrEmpty(pfad))

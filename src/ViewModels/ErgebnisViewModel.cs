@@ -764,7 +764,7 @@ namespace IsokorbKST.ViewModels
             }
             else if (groupIndex == "Moment")
             {
-                return GetSprachText("Bemessungsschnittgrößen") + ": " + _model.EinheitenModel.Liste[4].Content + " [in kNm]";
+                return GetSprachText("Bemessungsschnittgrößen") + ": " + _model.EinheitenModel.Liste[(int)EinheitenModel.EinheitGroesse.Moment].Content + " [in kNm]";
             }
             else if (groupIndex == "Normalkraft")
             {

@@ -31,20 +31,16 @@ namespace IsokorbKST.Models.Einheiten
         public EinheitenModel()
         {
             Liste = new List<Einheit>();
-            // Several metric units share one imperial key, so in imperial mode meter, centimeter
-            // and millimeter all display the same name.
-            Einheit e = new Einheit("unitMeter", "unitInch");
-            Liste.Add(e);
-            e = new Einheit("unitCentimeter", "unitInch");
+            // The list is indexed by EinheitGroesse: dimensionless, length, force, moment, spring.
+            Einheit e = new Einheit("-", "-");
             Liste.Add(e);
             e = new Einheit("unitMillimeter", "unitInch");
             Liste.Add(e);
-
             e = new Einheit("unitKilonewton", "unitKips");
             Liste.Add(e);
-            e = new Einheit("unitNewton", "unitKips");
+            e = new Einheit("unitKilonewtonmeter", "unitKipsFeet");
             Liste.Add(e);
-            e = new Einheit("unitKilopond", "unitKips");
+            e = new Einheit("unitKilonewtonProMillimeter", "unitKipsProInch");
             Liste.Add(e);
 
             // Only the model starts as metric; each unit starts at index 0 through its default

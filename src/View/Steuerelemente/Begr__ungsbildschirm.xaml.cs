@@ -17,7 +17,7 @@ namespace IsokorbKST.View.Steuerelemente
         {
             InitializeComponent();
 
-            if (Einstellungen.Projekt is Projekt.Projekt)
+            if (Einstellungen.Projekt is IsokorbKST.Projekt.Projekt)
             {
                 _fortschrittsanzeigeDauer = fortschrittsanzeigeDauer;
             }

@@ -68,7 +68,7 @@ namespace IsokorbKST.View.Steuerelemente
                 }
                 catch (Exception exception)
                 {
-                    Fehler.Info(Lokalisation.GibText(Resources.Ergebnis_Mangel), exception, true);
+                    Fehler.Info(Lokalisation.GibText(Properties.Resources.Ergebnis_Mangel), exception, true);
                 }
         }
     }

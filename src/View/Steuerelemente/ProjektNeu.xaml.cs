@@ -9,11 +9,9 @@ using Sollavex.Gemeinsam.WPF.Klassen.Steuerelemente;
 using Sollavex.Gemeinsam.Basis;
 using Sollavex.CAD.EngineDWG.WPF.Klassen;
 using IsokorbKST.ViewModels;
-using IsokorbKST.CAD;
 using Sollavex.Gemeinsam.WPF.Dialoge;
 using Sollavex.Gemeinsam.WPF.Sprache;
 using IsokorbKST.Projekt;
-using IsokorbKST.Tools;
 using IsokorbKST.View.Andockfenster;
 using DialogResult = System.Windows.Forms.DialogResult;
 
@@ -25,14 +23,14 @@ namespace IsokorbKST.View.Steuerelemente
     public partial class ProjektNeu : UserControl
     {
         private Hauptfenster _hauptfenster;
-        private Projekt.Projekt _projekt;
+        private Projekt _projekt;
 
         public ProjektNeu()
         {
             InitializeComponent();
         }
 
-        public void Assoziiere(ref Hauptfenster hauptfenster, ref Projekt.Projekt projekt)
+        public void Assoziiere(ref Hauptfenster hauptfenster, ref Projekt projekt)
         {
             _hauptfenster = hauptfenster;
             _projekt = projekt;

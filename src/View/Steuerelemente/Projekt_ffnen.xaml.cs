@@ -20,7 +20,7 @@ namespace IsokorbKST.View.Steuerelemente
     public partial class ProjektÖffnen : UserControl
     {
         private Hauptfenster _hauptfenster;
-        private Projekt.Projekt _projekt;
+        private Projekt _projekt;
         private ProjektViewModel _viewModel;
 
         public ProjektÖffnen()
@@ -28,7 +28,7 @@ namespace IsokorbKST.View.Steuerelemente
             InitializeComponent();
         }
 
-        public void Assoziiere(ref Hauptfenster hauptfenster, ref Projekt.Projekt projekt)
+        public void Assoziiere(ref Hauptfenster hauptfenster, ref Projekt projekt)
         {
             _hauptfenster = hauptfenster;
             _projekt = projekt;

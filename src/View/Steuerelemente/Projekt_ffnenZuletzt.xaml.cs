@@ -11,13 +11,13 @@ namespace IsokorbKST.View.Steuerelemente
     {
         private ProjektÖffnen _projektÖffnen;
         private List<ProjektÖffnenZuletztElement> _dateiElemente;
-        private readonly Projekt.ZuletztGeöffneteDateien _zuletztGeöffneteDateien;
+        private readonly IsokorbKST.Projekt.ZuletztGeöffneteDateien _zuletztGeöffneteDateien;
 
         public ProjektÖffnenZuletzt()
         {
             InitializeComponent();
             _dateiElemente = new List<ProjektÖffnenZuletztElement>();
-            _zuletztGeöffneteDateien = new Projekt.ZuletztGeöffneteDateien();
+            _zuletztGeöffneteDateien = new IsokorbKST.Projekt.ZuletztGeöffneteDateien();
         }
 
         public void Assoziiere(ref ProjektÖffnen projektÖffnen)

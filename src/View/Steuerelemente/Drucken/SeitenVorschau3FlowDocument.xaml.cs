@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using Sollavex.Gemeinsam.Allgemein;
 using System.Windows.Markup;
 using ActiproSoftware.Windows.Media;
-using IsokorbKST.View.Steuerelemente.Konvertieren;
 using IsokorbKST.Properties;
 using IsokorbKST.ViewModels;
 using Sollavex.Gemeinsam.WPF.Bilder;

@@ -686,9 +686,10 @@ namespace IsokorbKST.View
         /// </summary>
         private void DockSite_OnWindowActivated(object sender, DockingWindowEventArgs e)
         {
-            if (e.Window.Name == "AktuelleDateien" || e.Window.Name == "CadLicht" || e.Window.Name == "CADVollbild"
-                || e.Window.Name == "CadRoh" || e.Window.Name == "CADKomplett" || e.Window.Name == "CADLicht"
-                || e.Window.Name == "CADLichtT" || e.Window.Name == "CADLichtQ" || e.Window.Name == "Bemassung")
+            if (e.Window.Name == CADViewModel.FensternameTräger || e.Window.Name == CADViewModel.FensternameEinwirkungen
+                || e.Window.Name == CADViewModel.FensternameStirnplatte || e.Window.Name == CADViewModel.FensternameAnschluss
+                || e.Window.Name == CADViewModel.FensternameErgebnisLF1 || e.Window.Name == CADViewModel.FensternameErgebnisLF2
+                || e.Window.Name == CADViewModel.FensternameErgebnisMp || e.Window.Name == CADViewModel.FensternameErgebnisStirnplatte)
             {
                 _cadViewModel.ZeichneNeu(e.Window.Name);
             }

@@ -362,10 +362,9 @@ namespace IsokorbKST.ViewModels
 
             Bo1AchsabstandAußen = _model.Bo1AchsabstandAußen;
 
-            // Bi3 is not read from the model here, so it keeps whatever value was set through the
-            // view.
             Bi1AchsabstandInnen = _model.Bi1AchsabstandInnen;
             Bi2AchsabstandInnen = _model.Bi2AchsabstandInnen;
+            Bi3AchsabstandInnen = _model.Bi3AchsabstandInnen;
 
             Ba1Achsabstand = _model.Ba1Achsabstand;
 

@@ -405,11 +405,11 @@ namespace IsokorbKST.ViewModels
 
             column = new DataColumn();
             column.DataType = System.Type.GetType("System.String");
-            column.ColumnName = GetSprachText("Bezeichnung");
+            column.ColumnName = GetSprachText(Strings.Bemerkung);
             ergebnissTable.Columns.Add(column);
 
             column = new DataColumn();
-            column.DataType = System.Type.GetType("System.Double");
+            column.DataType = System.Type.GetType("System.String");
             column.ColumnName = GetSprachText("Wert");
             ergebnissTable.Columns.Add(column);
 
@@ -420,7 +420,7 @@ namespace IsokorbKST.ViewModels
 
             column = new DataColumn();
             column.DataType = System.Type.GetType("System.String");
-            column.ColumnName = "ErgebnissOK";
+            column.ColumnName = "Bemerkung_Status";
             ergebnissTable.Columns.Add(column);
 
             string[] Beschreibungszeile = new string[]
@@ -479,7 +479,7 @@ namespace IsokorbKST.ViewModels
 
                 DataRow StirnplatteRow = ergebnissTable.NewRow();
                 StirnplatteRow["I"] = GetSprachText(Beschreibungszeile[zeile]);
-                StirnplatteRow[GetSprachText("Bezeichnung")] = Projekt.KSTÜbersetzer.VersucheSprachOderNormTextZuÜbersetzen(Bezeichnungen[zeile]);
+                StirnplatteRow[GetSprachText(Strings.Bemerkung)] = Projekt.KSTÜbersetzer.VersucheSprachOderNormTextZuÜbersetzen(Bezeichnungen[zeile]);
 
                 string text;
                 if (Einheiten[zeile] == EinheitenModel.EinheitGroesse.Laenge)
@@ -502,7 +502,7 @@ namespace IsokorbKST.ViewModels
                     var nachweisOk = KstMain.ItemStPlNachweisSTPLOK;
                     if (!nachweisOk)
                     {
-                        StirnplatteRow["ErgebnissOK"] = "NOK";
+                        StirnplatteRow["Bemerkung_Status"] = "NOK";
                     }
                 }
 
@@ -809,6 +809,15 @@ namespace IsokorbKST.ViewModels
         protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        /// <summary>
+        /// The "_OK" columns of the load-case tables hold the style key of the data column of the
+        /// same name and are not shown; "Nachweis_Kopf_Platte_OK" is a data column.
+        /// </summary>
+        public static bool IstStatusSpalte(string spaltenName)
+        {
+            return spaltenName.EndsWith("_OK") && spaltenName != "Nachweis_Kopf_Platte_OK";
         }
 
         public static string GriColumndHeaderWithoutIndex(string columnHeader)

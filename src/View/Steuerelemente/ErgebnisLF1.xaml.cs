@@ -70,9 +70,10 @@ namespace IsokorbKST.View.Steuerelemente
 
         private void ErgebnisDataGrid_AutoGeneratingColumn(object sender, DataGridAutoGeneratingColumnEventArgs e)
         {
-            // Eccentricity and shear-width columns are never shown.
+            // Eccentricity and shear-width columns and the "_OK" style columns are never shown.
             if (e.PropertyName.Contains(Lokalisation.Alias.IsKST_Exzentrizitaet.ToString())
-                || e.PropertyName == Lokalisation.Alias.IsKST_Schubtragsbreite.ToString())
+                || e.PropertyName == Lokalisation.Alias.IsKST_Schubtragsbreite.ToString()
+                || ErgebnisViewModel.IstStatusSpalte(e.PropertyName))
             {
                 e.Cancel = true;
                 return;
@@ -95,9 +96,9 @@ namespace IsokorbKST.View.Steuerelemente
 
                 // Assumes the TextBlock sits directly in a DataGridCell.
                 var cell = (DataGridCell)tb.Parent;
-                // Each data column has a matching "_NCol" column in the row, holding the resource
+                // Each data column has a matching "_OK" column in the row, holding the resource
                 // key of the cell style; an empty value leaves the style unchanged.
-                var columnName = ((Binding)((DataGridBoundColumn)cell.Column).Binding).Path.Path + "_NCol";
+                var columnName = ((Binding)((DataGridBoundColumn)cell.Column).Binding).Path.Path + "_OK";
                 var datarow = ((DataRowView)((DataGridRow)ErgebnisViewModel.GetParent<DataGridRow>(cell)).Item).Row;
                 var usage = datarow[columnName].ToString();
                 if (usage != "")

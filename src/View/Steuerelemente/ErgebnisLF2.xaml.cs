@@ -88,9 +88,9 @@ namespace IsokorbKST.View.Steuerelemente
 
         private void ErgebnisDataGrid_AutoGeneratingColumn(object sender, DataGridAutoGeneratingColumnEventArgs e)
         {
-            // Any property whose name contains "Index", and IsIso, are helper columns and get no
-            // column.
-            if (e.PropertyName.Contains("Index") || e.PropertyName == "IsIso")
+            // Any property whose name contains "Index", IsIso and the "_OK" style columns are helper
+            // columns and get no column.
+            if (e.PropertyName.Contains("Index") || e.PropertyName == "IsIso" || ErgebnisViewModel.IstStatusSpalte(e.PropertyName))
             {
                 e.Cancel = true;
             }
@@ -119,9 +119,9 @@ namespace IsokorbKST.View.Steuerelemente
 
                 DataGridCell cell = text.Parent as DataGridCell;
                 // Each displayed field is expected to have a companion column named field +
-                // "_Status"; its text names the style resource used for the cell, and an empty
+                // "_OK"; its text names the style resource used for the cell, and an empty
                 // text leaves the cell style unchanged.
-                string field = (((DataGridBoundColumn)cell.Column).Binding as Binding).Path.Path + "_Status";
+                string field = (((DataGridBoundColumn)cell.Column).Binding as Binding).Path.Path + "_OK";
                 DataRow dataRow = (((DataGridRow)ErgebnisViewModel.GetParent<DataGridRow>(cell)).Item as DataRowView).Row;
                 string styleString = dataRow[field].ToString();
 

@@ -63,9 +63,9 @@ namespace IsokorbKST.View.Steuerelemente
 
         private void ErgebnisDataGrid_AutoGeneratingColumn(object sender, DataGridAutoGeneratingColumnEventArgs e)
         {
-            // isIso and DIN are cancelled, but the element style is still assigned to their column
-            // below.
-            if (e.PropertyName == "isIso" || e.PropertyName == "DIN")
+            // isIso, DIN and the status column are cancelled, but the element style is still
+            // assigned to their column below.
+            if (e.PropertyName == "isIso" || e.PropertyName == "DIN" || e.PropertyName == "Bemerkung_Status")
             {
                 e.Cancel = true;
             }

@@ -155,9 +155,10 @@ namespace IsokorbKST.View.Steuerelemente
                     switch (öffneDateiDialog.FilterIndex)
                     {
                         case 1:
+                        case 2:
                             ÖffneDatei(öffneDateiDialog.FileName);
                             break;
-                        case 2:
+                        case 3:
                             ÖffneAlteDatei(öffneDateiDialog.FileName);
                             break;
                         default:

@@ -602,7 +602,7 @@ namespace IsokorbKST.View.Steuerelemente.Drucken
                         {
                             // This redraws the CAD window in the named mode before the bitmap is
                             // captured. The capture reflects whatever the window currently shows.
-                            projektVM.CadViewModel.ZeichneNeu("cadOut");
+                            projektVM.CadViewModel.ZeichneNeu(CADViewModel.FensternameAusdruck);
                             cadOutBitmap = _andockfensterCAD.DokumentDwgFenster.GibBitmap(outLen, outHoehe);
                         }
                     }
@@ -613,7 +613,7 @@ namespace IsokorbKST.View.Steuerelemente.Drucken
 
                         if (_andockfensterCAD != null && _andockfensterCAD.DokumentDwgFenster != null)
                         {
-                            projektVM.CadViewModel.ZeichneNeu("sketchOut");
+                            projektVM.CadViewModel.ZeichneNeu(CADViewModel.FensternameAusdruck);
                             cadOutBitmap = _andockfensterCAD.DokumentDwgFenster.GibBitmap(outLen, outHoehe);
                         }
                     }
@@ -677,7 +677,7 @@ namespace IsokorbKST.View.Steuerelemente.Drucken
                 {
                     if (_andockfensterCAD != null && _andockfensterCAD.DokumentDwgFenster != null)
                     {
-                        var cadModus = "3D";
+                        var cadModus = CADViewModel.FensternameAusdruck;
                         // Each drawing placeholder redraws the shared CAD window in its own view
                         // before GibXaml captures it. The window therefore ends in the last mode
                         // drawn, which Beende later restores.
@@ -689,7 +689,7 @@ namespace IsokorbKST.View.Steuerelemente.Drucken
                 {
                     if (_andockfensterCAD != null && _andockfensterCAD.DokumentDwgFenster != null)
                     {
-                        projektVM.CadViewModel.ZeichneNeu("2D", CADViewModel.SeitenAnsicht.Vorn, sProjektBemerkung);
+                        projektVM.CadViewModel.ZeichneNeu(CADViewModel.FensternameAusdruck, CADViewModel.SeitenAnsicht.Vorn, sProjektBemerkung);
                         viewboxGrid = _andockfensterCAD.DokumentDwgFenster.GibXaml(scaleFactor);
                     }
                 }
@@ -697,7 +697,7 @@ namespace IsokorbKST.View.Steuerelemente.Drucken
                 {
                     if (_andockfensterCAD != null && _andockfensterCAD.DokumentDwgFenster != null)
                     {
-                        projektVM.CadViewModel.ZeichneNeu("2D", CADViewModel.SeitenAnsicht.Seitlich, sProjektBemerkung);
+                        projektVM.CadViewModel.ZeichneNeu(CADViewModel.FensternameAusdruck, CADViewModel.SeitenAnsicht.Seitlich, sProjektBemerkung);
                         viewboxGrid = _andockfensterCAD.DokumentDwgFenster.GibXaml(scaleFactor);
                     }
                 }
@@ -705,7 +705,7 @@ namespace IsokorbKST.View.Steuerelemente.Drucken
                 {
                     if (_andockfensterCAD != null && _andockfensterCAD.DokumentDwgFenster != null)
                     {
-                        projektVM.CadViewModel.ZeichneNeu("2D", CADViewModel.SeitenAnsicht.Oben, sProjektBemerkung);
+                        projektVM.CadViewModel.ZeichneNeu(CADViewModel.FensternameAusdruck, CADViewModel.SeitenAnsicht.Oben, sProjektBemerkung);
                         viewboxGrid = _andockfensterCAD.DokumentDwgFenster.GibXaml(scaleFactor);
                     }
                 }

@@ -1,20 +1,170 @@
-using System.IO;
 using System.Linq;
 using IsokorbKST.Models;
-using IsokorbKST.Projekt;
+using IsokorbKST.Models.Einheiten;
+using IsokorbKST.ViewModels;
 using Xunit;
 
 namespace IsokorbKST.Tests
 {
+  /// <summary>Die Eingaben einer Position, ihre Ergebnisse und die Positionsverwaltung, wie das Hauptfenster sie verbindet.</summary>
   public class ModelTests
   {
     [Fact]
-    public void NeuesModelStartetAusDerVorlage()
+    public void NeuesProjektHatEinePositionAusDerVorlage()
     {
-      Umgebung.Bereite();
-      var model = new Model();
-      model.ErstelleNeuesProjekt();
-      Assert.Single(model.Projekt);
+      var u = new Umgebung();
+      u.Model.SetzeNeuePosition("Pos 2");
+
+      u.Model.ErstelleNeuesProjekt();
+
+      Assert.Single(u.Model.Projekt);
+      Assert.Same(u.Model.KSTObject, u.Model.Projekt[0]);
+      Assert.Equal(Projekt.Einstellungen.Projekt.ProjektGUID, u.Model.ProjektGUID);
+    }
+
+    [Fact]
+    public void EingabenDerViewModelsErreichenDiePositionUndIhreErgebnisse()
+    {
+      var u = new Umgebung();
+      Assert.True(u.Model.NachweisLf1Ok);
+
+      u.Träger.ListenTräeger = true;
+      u.Träger.TrägerName = "HEA 200";
+      u.Stirnplatte.DickeStirnplatte = 30;
+      u.Einwirkungen.MomentYLastfall1 = 500;
+
+      var position = u.Model.KSTObject;
+      Assert.Equal(190, position.ItemTraegerHoehe);
+      Assert.Equal(190, u.Träger.HöheTräger);
+      Assert.Equal(30, position.ItemStPlDicke);
+      Assert.Equal(500, position.ItemLoadLf1My);
+      Assert.False(u.Model.NachweisLf1Ok);
+      Assert.False(position.GetAnschlussErgLf1Liste()[0][0].NachweisMod_OK);
+      Assert.True(u.Model.NachweisLf2Ok);
+    }
+
+    [Fact]
+    public void TrägerformBestimmtTypUndRelevanteMaße()
+    {
+      var u = new Umgebung();
+      u.Träger.ListenTräeger = false;
+
+      u.Träger.Trägerform = "UPE_D";
+
+      Assert.Equal("UPE", u.Träger.TrägerTyp);
+      Assert.Same(u.Model.KSTObject.ItemTraegerTypList, u.Träger.TrägerTypListe);
+      Assert.True(u.Träger.U_Relevant);
+      Assert.False(u.Träger.TW_Relevant);
+    }
+
+    [Fact]
+    public void M22TrägtWoM16Versagt()
+    {
+      var u = new Umgebung();
+      u.Model.SetzeIstAnschlussManuell(true);
+      u.Model.SetzeNormalkraftLastfall1(150);
+      Assert.False(u.Model.NachweisLf1Ok);
+
+      u.Model.SetzeKstTyp("M22");
+
+      Assert.True(u.Model.NachweisLf1Ok);
+      Assert.Equal(110, u.Model.KSTObject.KstModulParameter()[0][0].AufnehmbareVertikalkraftEinpressDuebelzug);
+    }
+
+    [Fact]
+    public void AutomatischerAnschlussWähltEineAnordnungDieHält()
+    {
+      var u = new Umgebung();
+      u.Model.SetzeNormalkraftLastfall1(150);
+
+      Assert.True(u.Model.NachweisLf1Ok);
+      Assert.True(u.Model.Spalten > 1);
+    }
+
+    [Fact]
+    public void NurQuerkraftGibtKonstruktivesMoment()
+    {
+      var u = new Umgebung();
+
+      u.Einwirkungen.QuerkraftZLastfall2 = 40;
+
+      Assert.True(u.Einwirkungen.HinweisNurQuerkraftLf2);
+      Assert.Equal(4, u.Einwirkungen.KonstruktMomentLf2, 6);
+      Assert.False(u.Einwirkungen.HinweisNurQuerkraft);
+    }
+
+    [Fact]
+    public void PositionenHinzufügenWechselnUndLöschen()
+    {
+      var u = new Umgebung();
+      u.Model.SetzeMomentYLastfall1(10);
+      u.Model.SetzeNeuePosition("Pos 2");
+      u.Model.SetzeMomentYLastfall1(20);
+      Assert.Equal(2, u.Model.Projekt.Count);
+
+      u.Model.SetzeIndexAktuellePosition(0);
+      Assert.Equal(10, u.Einwirkungen.MomentYLastfall1);
+
+      u.Model.SetzePositionLöschen(true);
+      Assert.Single(u.Model.Projekt);
+      Assert.Equal("Pos 2", u.Model.Projekt[0].ItemPosName);
+    }
+
+    [Fact]
+    public void EinheitensystemGiltFürAllePositionenUndBeschriftungen()
+    {
+      var u = new Umgebung();
+      u.Model.SetzeNeuePosition("Pos 2");
+      var einheiten = new EinheitenViewModel(u.Model.EinheitenModel);
+      Assert.Equal(new[] { "unitMillimeter", "unitKilonewton", "unitKilonewtonmeter" },
+        new[] { einheiten.Laenge.Content, einheiten.Kraft.Content, einheiten.Moment.Content });
+
+      u.Optionen.EinheitenSystemIndex = 1;
+
+      Assert.All(u.Model.Projekt, p => Assert.Equal("imperial", p.ProjectEinheit));
+      Assert.Equal("unitKipsFeet", einheiten.Moment.Content);
+    }
+
+    [Fact]
+    public void ProjektortSetztKulturAllerPositionen()
+    {
+      var u = new Umgebung();
+      u.Model.SetzeNeuePosition("Pos 2");
+
+      u.Projekt.ProjektOrt = "Italien";
+      u.Projekt.ProjektName = "Halle 3";
+
+      Assert.All(u.Model.Projekt, p => Assert.Equal("it-IT", p.Kultur));
+      Assert.Equal("Halle 3", u.Model.ProjektName);
+      Assert.True(u.Model.KSTObject.KstProjekt.LandesEinstellungen.Erdbeben);
+    }
+
+    [Fact]
+    public void CadZeichnetFürBereicheUndAusdruck()
+    {
+      var u = new Umgebung();
+      u.Cad.IstCADInitialisiert = true;
+
+      u.Cad.ZeichneNeu(CADViewModel.FensternameTräger);
+      Assert.Equal("Träger:Vorn", u.Model.KSTObject.LetzteZeichnung);
+
+      u.Cad.ZeichneNeu(CADViewModel.FensternameAusdruck, CADViewModel.SeitenAnsicht.Oben, null);
+      Assert.Equal("Ausdruck:Oben", u.Model.KSTObject.LetzteZeichnung);
+    }
+
+    [Fact]
+    public void StücklisteSummiertÜberPositionenMitAnzahl()
+    {
+      var u = new Umgebung();
+      u.Model.SetzeIstAnschlussManuell(true);
+      u.Model.SetzePositionsAnzahl(3);
+
+      var summen = u.Projekt.StücklisteSummenTabelle(System.Globalization.CultureInfo.InvariantCulture);
+
+      var zeilen = summen.Rows.Cast<System.Data.DataRow>().ToDictionary(r => (string)r[1], r => (int)r[2]);
+      Assert.Equal(3, zeilen["KST-ZST M16"]);
+      Assert.Equal(3, zeilen["KST-QST M16"]);
+      Assert.Equal(6, zeilen["VST-DZST 20/30C"]);
     }
   }
 }

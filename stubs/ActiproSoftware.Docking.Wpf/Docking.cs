@@ -126,14 +126,12 @@ namespace ActiproSoftware.Windows.Controls.Docking
 
     protected override void PrepareContainerForItemOverride(DependencyObject element, object item)
     {
+      base.PrepareContainerForItemOverride(element, item);
       if (element is TabItem reiter && item is DockingWindow fenster)
       {
-        reiter.Content = fenster;
         reiter.SetBinding(HeaderedContentControl.HeaderProperty, new System.Windows.Data.Binding(nameof(DockingWindow.Title)) { Source = fenster });
         reiter.SetBinding(VisibilityProperty, new System.Windows.Data.Binding(nameof(Visibility)) { Source = fenster });
-        return;
       }
-      base.PrepareContainerForItemOverride(element, item);
     }
   }
 

@@ -44,7 +44,7 @@ namespace ActiproSoftware.Windows.Controls.Docking
     public event EventHandler<DockingMenuEventArgs> MenuOpening;
 
     /// <summary>Alle Andockfenster dieser Fläche.</summary>
-    public IEnumerable<DockingWindow> Fenster => Sammle(Content as DependencyObject);
+    private IEnumerable<DockingWindow> Fenster => Sammle(Content as DependencyObject);
 
     private static IEnumerable<DockingWindow> Sammle(DependencyObject element)
     {

@@ -49,7 +49,6 @@ namespace ActiproSoftware.Products.Ribbon
   {
     private static readonly System.Collections.Generic.Dictionary<string, string> Texte = new System.Collections.Generic.Dictionary<string, string>();
     public static void SetCustomString(string name, string text) { Texte[name] = text; }
-    public static string GetString(string name) => Texte.TryGetValue(name, out var t) ? t : name;
   }
 }
 

@@ -10,21 +10,18 @@ namespace Ixlavio.Global.BlobSASClient
   {
     public SASClient(string konto, string behälter, string zugang)
     {
-      Ordner = ConfigurationManager.AppSettings["SASClientOrdner"];
-      if (string.IsNullOrEmpty(Ordner)) Ordner = Path.GetTempPath();
+      _ordner = ConfigurationManager.AppSettings["SASClientOrdner"];
+      if (string.IsNullOrEmpty(_ordner)) _ordner = Path.GetTempPath();
     }
 
     /// <summary>Der Ordner, in den hochgeladen wird.</summary>
-    public string Ordner { get; }
+    private readonly string _ordner;
 
     /// <summary>Speichert die Daten unter ihrem Namen.</summary>
-    /// <returns>Der Pfad der abgelegten Datei.</returns>
-    public string UploadData(string name, byte[] daten)
+    public void UploadData(string name, byte[] daten)
     {
-      Directory.CreateDirectory(Ordner);
-      var pfad = Path.Combine(Ordner, name);
-      File.WriteAllBytes(pfad, daten);
-      return pfad;
+      Directory.CreateDirectory(_ordner);
+      File.WriteAllBytes(Path.Combine(_ordner, name), daten);
     }
   }
 }

@@ -38,16 +38,12 @@ namespace Sollavex.CAD.EngineDWG.WPF
 
     public DwgBefehle Befehle { get; }
 
-    /// <summary>Die geöffnete Zeichnung.</summary>
-    public string Datei { get; private set; }
-
     internal double Maßstab { get => _zoom.ScaleX; set { _zoom.ScaleX = value; _zoom.ScaleY = value; } }
 
     public void Initialisiere() => _hinweis.Text = "CAD";
 
     public void ÖffneDatei(string datei)
     {
-      Datei = datei;
       _hinweis.Text = "CAD: " + Path.GetFileName(datei);
     }
 

@@ -24,9 +24,6 @@ namespace Sollavex.Gemeinsam.WPF.Sprache
     /// <summary>Die unterstützten Sprachen: Index der Auswahlliste → Sprachkürzel.</summary>
     public static Dictionary<int, string> SprachenUnterstützt { get; set; } = new Dictionary<int, string>();
 
-    /// <summary>Die aktuelle Sprache als Kultur.</summary>
-    public static CultureInfo Kultur => new CultureInfo(_sprachkürzel);
-
     public static bool IstSpracheUnterstützt(string sprachkürzel) => GibIndexDerUnterstütztenSprache(sprachkürzel) >= 0;
 
     /// <summary>Index der Sprache in <see cref="SprachenUnterstützt"/>, -1 wenn nicht unterstützt.</summary>
@@ -57,7 +54,7 @@ namespace Sollavex.Gemeinsam.WPF.Sprache
     public static string GibBetriebssystemSprache() => CultureInfo.InstalledUICulture.Name;
 
     /// <summary>Text zum Schlüssel in der aktuellen Sprache.</summary>
-    public static string GebeLaenderspezifischenText(string schlüssel) => ÜbersetzeTextInGegebeneKultur(schlüssel, Kultur);
+    public static string GebeLaenderspezifischenText(string schlüssel) => ÜbersetzeTextInGegebeneKultur(schlüssel, null);
 
     public static string GibText(string schlüssel) => GebeLaenderspezifischenText(schlüssel);
 

@@ -13,9 +13,6 @@ namespace ActiproSoftware.Windows
   /// <summary>Argumente einer geänderten booleschen Eigenschaft.</summary>
   public class BooleanPropertyChangedRoutedEventArgs : RoutedEventArgs
   {
-    public BooleanPropertyChangedRoutedEventArgs(bool oldValue, bool newValue) { OldValue = oldValue; NewValue = newValue; }
-    public bool OldValue { get; }
-    public bool NewValue { get; }
   }
 }
 
@@ -105,7 +102,7 @@ namespace ActiproSoftware.Windows.Controls.Ribbon
       _tabControl.SelectionChanged += (s, e) =>
       {
         if (e.OriginalSource == _tabControl)
-          SelectedTabChanged?.Invoke(this, new TabPropertyChangedRoutedEventArgs(e.RemovedItems.Count > 0 ? e.RemovedItems[0] as Tab : null, _tabControl.SelectedItem as Tab));
+          SelectedTabChanged?.Invoke(this, new TabPropertyChangedRoutedEventArgs());
       };
     }
 
@@ -128,11 +125,10 @@ namespace ActiproSoftware.Windows.Controls.Ribbon
       get => _menüHost.Visibility == Visibility.Visible;
       set
       {
-        var alt = IsApplicationMenuOpen;
-        if (alt == value) return;
+        if (IsApplicationMenuOpen == value) return;
         _menüHost.Visibility = value ? Visibility.Visible : Visibility.Collapsed;
         _tabControl.Visibility = value ? Visibility.Collapsed : Visibility.Visible;
-        IsApplicationMenuOpenChanged?.Invoke(this, new BooleanPropertyChangedRoutedEventArgs(alt, value));
+        IsApplicationMenuOpenChanged?.Invoke(this, new BooleanPropertyChangedRoutedEventArgs());
       }
     }
 
@@ -153,9 +149,6 @@ namespace ActiproSoftware.Windows.Controls.Ribbon.Controls
   /// <summary>Argumente eines Registerkartenwechsels.</summary>
   public class TabPropertyChangedRoutedEventArgs : RoutedEventArgs
   {
-    public TabPropertyChangedRoutedEventArgs(Tab oldValue, Tab newValue) { OldValue = oldValue; NewValue = newValue; }
-    public Tab OldValue { get; }
-    public Tab NewValue { get; }
   }
 
   /// <summary>Schaltfläche des Menübands; auch als Umschalter (IsChecked).</summary>

@@ -213,7 +213,7 @@ namespace Ixlavio.Calculation.Isokorb.KST.Main
     public string UrlTi => "produkte/kst/technische-informationen";
     public string Programmversion => typeof(KstMain).Assembly.GetName().Version.ToString();
     public bool AltenNamenAnzeigen => false;
-    public KstProjekt KstProjekt { get; } = new KstProjekt { LandesEinstellungen = { Erdbeben = false } };
+    public KstProjekt KstProjekt { get; } = new KstProjekt();
 
     public List<string> ProjectEinheitList => _einheitListe;
     public string ProjectEinheit { get; set; } = "metrisch";

@@ -32,9 +32,6 @@ namespace Sollavex.Druck.Reports
 
   public class ImageErrorEventArgs : EventArgs
   {
-    public ImageErrorEventArgs(Image bild, Exception fehler) { Image = bild; Exception = fehler; }
-    public Image Image { get; }
-    public Exception Exception { get; }
     public bool Handled { get; set; }
   }
 
@@ -47,9 +44,6 @@ namespace Sollavex.Druck.Reports
 
   public class ViewboxErrorEventArgs : EventArgs
   {
-    public ViewboxErrorEventArgs(Viewbox box, Exception fehler) { Viewbox = box; Exception = fehler; }
-    public Viewbox Viewbox { get; }
-    public Exception Exception { get; }
     public bool Handled { get; set; }
   }
 
@@ -104,12 +98,12 @@ namespace Sollavex.Druck.Reports
         if (element is Image bild)
         {
           try { ImageProcessing?.Invoke(this, new ImageEventArgs(this, bild)); }
-          catch (Exception ex) { var e = new ImageErrorEventArgs(bild, ex); ImageError?.Invoke(this, e); if (!e.Handled) throw; }
+          catch (Exception) { var e = new ImageErrorEventArgs(); ImageError?.Invoke(this, e); if (!e.Handled) throw; }
         }
         else if (element is Viewbox box)
         {
           try { ViewboxProcessing?.Invoke(this, new ViewboxEventArgs(this, box)); }
-          catch (Exception ex) { var e = new ViewboxErrorEventArgs(box, ex); ViewboxError?.Invoke(this, e); if (!e.Handled) throw; }
+          catch (Exception) { var e = new ViewboxErrorEventArgs(); ViewboxError?.Invoke(this, e); if (!e.Handled) throw; }
         }
       }
 

@@ -21,16 +21,10 @@ namespace IsokorbKST.View.Andockfenster
         }
 
         /// <summary>
-        /// Das zuletzt gewählte Thema.
-        /// </summary>
-        public string Thema { get; private set; }
-
-        /// <summary>
         /// Zeigt die Hilfe zum Thema.
         /// </summary>
         public void GeheZu(string thema)
         {
-            Thema = thema;
             var seite = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Hilfe", thema + ".html");
             if (File.Exists(seite))
             {

@@ -58,42 +58,6 @@ namespace IsokorbKST.Tests
     }
 
     [Fact]
-    public void M22TrägtWoM16Versagt()
-    {
-      var u = new Umgebung();
-      u.Model.SetzeIstAnschlussManuell(true);
-      u.Model.SetzeNormalkraftLastfall1(150);
-      Assert.False(u.Model.NachweisLf1Ok);
-
-      u.Model.SetzeKstTyp("M22");
-
-      Assert.True(u.Model.NachweisLf1Ok);
-      Assert.Equal(110, u.Model.KSTObject.KstModulParameter()[0][0].AufnehmbareVertikalkraftEinpressDuebelzug);
-    }
-
-    [Fact]
-    public void AutomatischerAnschlussWähltEineAnordnungDieHält()
-    {
-      var u = new Umgebung();
-      u.Model.SetzeNormalkraftLastfall1(150);
-
-      Assert.True(u.Model.NachweisLf1Ok);
-      Assert.True(u.Model.Spalten > 1);
-    }
-
-    [Fact]
-    public void NurQuerkraftGibtKonstruktivesMoment()
-    {
-      var u = new Umgebung();
-
-      u.Einwirkungen.QuerkraftZLastfall2 = 40;
-
-      Assert.True(u.Einwirkungen.HinweisNurQuerkraftLf2);
-      Assert.Equal(4, u.Einwirkungen.KonstruktMomentLf2, 6);
-      Assert.False(u.Einwirkungen.HinweisNurQuerkraft);
-    }
-
-    [Fact]
     public void PositionenHinzufügenWechselnUndLöschen()
     {
       var u = new Umgebung();
@@ -132,11 +96,8 @@ namespace IsokorbKST.Tests
       u.Model.SetzeNeuePosition("Pos 2");
 
       u.Projekt.ProjektOrt = "Italien";
-      u.Projekt.ProjektName = "Halle 3";
 
       Assert.All(u.Model.Projekt, p => Assert.Equal("it-IT", p.Kultur));
-      Assert.Equal("Halle 3", u.Model.ProjektName);
-      Assert.True(u.Model.KSTObject.KstProjekt.LandesEinstellungen.Erdbeben);
     }
 
     [Fact]

@@ -28,12 +28,18 @@ namespace IsokorbKST.Tests
       var gemeldet = false;
       u.Optionen.SpracheGeändert += (s, e) => gemeldet = true;
 
-      Lokalisation.SetzeSprache("fr-FR");
-      u.Optionen.SprachEigenschaftGeändert();
+      try
+      {
+        Lokalisation.SetzeSprache("fr-FR");
+        u.Optionen.SprachEigenschaftGeändert();
 
-      Assert.True(gemeldet);
-      Assert.Equal("fr-FR", Lokalisation.GibSprachkürzel());
-      Lokalisation.SetzeSprache("de-DE");
+        Assert.True(gemeldet);
+        Assert.Equal("fr-FR", Lokalisation.GibSprachkürzel());
+      }
+      finally
+      {
+        Lokalisation.SetzeSprache("de-DE");
+      }
     }
 
     [Fact]

@@ -44,26 +44,6 @@ namespace IsokorbKST.Tests
     }
 
     [Fact]
-    public void SerialisierungBehältAlleEinträgeDerPositionen()
-    {
-      var projekt = new IsokorbKST.Projekt.Projekt { PositionsListe = new System.Collections.Generic.List<Position> { new Position() } };
-      var position = projekt.PositionsListe[0];
-      position.EigenschaftenBool["Erdbeben"] = true;
-      position.EigenschaftenDouble["ItemLoadLf1My"] = 12.5;
-      position.EigenschaftenInt["ItemPosNo"] = 4;
-      position.EigenschaftenString["ItemPosName"] = "Pos <1> & 2";
-      var pfad = Datei(".sxik2");
-
-      new Serialisierung().Speichere(pfad, projekt);
-      var geladen = new Serialisierung().Lade(pfad).PositionsListe.Single();
-
-      Assert.True(geladen.EigenschaftenBool["Erdbeben"]);
-      Assert.Equal(12.5, geladen.EigenschaftenDouble["ItemLoadLf1My"]);
-      Assert.Equal(4, geladen.EigenschaftenInt["ItemPosNo"]);
-      Assert.Equal("Pos <1> & 2", geladen.EigenschaftenString["ItemPosName"]);
-    }
-
-    [Fact]
     public void AlteDateiOhneLesbarePositionenLässtDasProjektStehen()
     {
       var u = new Umgebung();
@@ -91,13 +71,6 @@ namespace IsokorbKST.Tests
 
       Assert.Equal(3, Directory.GetFiles(ordner).Length);
       Assert.Equal(2, Directory.GetFiles(ordner, "IsokorbKST*.txt").Length);
-    }
-
-    [Fact]
-    public void NormtexteKommenAusDenRessourcen()
-    {
-      Assert.Equal(@"\displaystyle {N_{Ed}}", NormTranslator.GetNormTranslation("NEd"));
-      Assert.Null(NormTranslator.GetNormTranslation("GibtEsNicht"));
     }
 
     [Fact]

@@ -2962,6 +2962,7 @@ namespace IsokorbKST.Models {
 
           // Füge die neue Position hinzu
           FügePositionZuProjektHinzu();
+          SendeEigenschaftenGeändertEvent();
 
           _positionKopieren = false;
           return true;

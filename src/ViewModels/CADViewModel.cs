@@ -75,10 +75,6 @@ namespace IsokorbKST.ViewModels
             }
         }
 
-        /// <summary>
-        /// No change notification is sent for AnsichtObenAktive, so a binding to it is not
-        /// refreshed when the view changes.
-        /// </summary>
         public SeitenAnsicht AktiveAnsicht
         {
             get
@@ -94,6 +90,7 @@ namespace IsokorbKST.ViewModels
                     OnPropertyChanged("AktiveAnsicht");
                     OnPropertyChanged("AnsichtVornAktive");
                     OnPropertyChanged("AnsichtSeitlichAktive");
+                    OnPropertyChanged("AnsichtObenAktive");
                 }
             }
         }

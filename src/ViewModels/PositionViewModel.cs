@@ -39,6 +39,7 @@ namespace IsokorbKST.ViewModels
                 // changes when the model raises EigenschaftenGeändert.
                 _projekt = value;
                 _model.SetzeProjekt(_projekt);
+                OnPropertyChanged(nameof(Projekt));
                 OnPropertyChanged(nameof(HatMehrerePositionen));
             }
         }

@@ -400,9 +400,7 @@ namespace IsokorbKST.ViewModels
                 dataRow[0] = positionMain.ItemPosName;
                 dataRow[1] = positionMain.ItemPosNo;
                 dataRow[2] = "";
-                // The header row leaves Anzahl empty. The empty string goes into an Int32 column
-                // and is converted to DBNull.
-                dataRow[3] = "";
+                // The header row leaves Anzahl unset, so the Int32 column keeps DBNull there.
                 Ergebnis.Rows.Add(dataRow);
                 if (positionMain.AnzahlSn > 0)
                 {

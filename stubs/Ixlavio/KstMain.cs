@@ -166,6 +166,7 @@ namespace Ixlavio.Calculation.Isokorb.KST.Main
     public KstMain(KstMain quelle)
     {
       _ort = quelle._ort;
+      KstProjekt.LandesEinstellungen.Erdbeben = quelle.KstProjekt.LandesEinstellungen.Erdbeben;
       ProjectEinheit = quelle.ProjectEinheit;
       ProjectNorm = quelle.ProjectNorm;
       ItemPosName = quelle.ItemPosName;
@@ -368,8 +369,8 @@ namespace Ixlavio.Calculation.Isokorb.KST.Main
     public IEnumerable<string> AusdruckHinweise { get { Berechne(); return _hinweise; } }
 
     private int Reihen => _code.Split('|').Length;
-    private int AnzahlModule => Reihen * _spalte;
-    private int AnzahlQuerkraftModule => _code.Split('|').Count(t => t == "Q") * _spalte;
+    private int AnzahlModule { get { Berechne(); return Reihen * _spalte; } }
+    private int AnzahlQuerkraftModule { get { Berechne(); return _code.Split('|').Count(t => t == "Q") * _spalte; } }
     public string StrAnzahlModule => AnzahlModule.ToString();
     public string StrModulGewinde => _m16Oder22;
     public double ModulBreite => _m16Oder22 == "M16" ? 60 : 80;

@@ -34,11 +34,14 @@ namespace Sollavex.Gemeinsam.WPF.Sprache
       return -1;
     }
 
-    /// <summary>Wechselt die aktuelle Sprache.</summary>
+    /// <summary>Wechselt die aktuelle Sprache; sie wird die aktuelle Kultur und UI-Kultur.</summary>
     public static void SetzeSprache(string sprachkürzel)
     {
       if (string.IsNullOrEmpty(sprachkürzel)) return;
-      _sprachkürzel = new CultureInfo(sprachkürzel).Name;
+      var kultur = new CultureInfo(sprachkürzel);
+      _sprachkürzel = kultur.Name;
+      CultureInfo.CurrentCulture = kultur;
+      CultureInfo.CurrentUICulture = kultur;
     }
 
     /// <summary>Wählt die Sprache des Betriebssystems, wenn unterstützt, sonst die erste unterstützte.</summary>

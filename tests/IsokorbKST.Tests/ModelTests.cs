@@ -1,3 +1,6 @@
+using System;
+using System.Data;
+using System.IO;
 using System.Linq;
 using IsokorbKST.Models;
 using IsokorbKST.Models.Einheiten;
@@ -111,21 +114,48 @@ namespace IsokorbKST.Tests
 
       u.Cad.ZeichneNeu(CADViewModel.FensternameAusdruck, CADViewModel.SeitenAnsicht.Oben, null);
       Assert.Equal("Ausdruck:Oben", u.Model.KSTObject.LetzteZeichnung);
+
+      var gemeldet = new System.Collections.Generic.List<string>();
+      u.Cad.PropertyChanged += (s, e) => gemeldet.Add(e.PropertyName);
+      u.Cad.AktiveAnsicht = CADViewModel.SeitenAnsicht.Oben;
+      Assert.Contains(nameof(CADViewModel.AnsichtObenAktive), gemeldet);
+      Assert.Contains(nameof(CADViewModel.AnsichtVornAktive), gemeldet);
     }
 
     [Fact]
-    public void StücklisteSummiertÜberPositionenMitAnzahl()
+    public void StücklisteZähltJedePositionUndSummiertMitAnzahl()
     {
       var u = new Umgebung();
+      var kultur = System.Globalization.CultureInfo.InvariantCulture;
       u.Model.SetzeIstAnschlussManuell(true);
       u.Model.SetzePositionsAnzahl(3);
 
-      var summen = u.Projekt.StücklisteSummenTabelle(System.Globalization.CultureInfo.InvariantCulture);
+      var summen = u.Projekt.StücklisteSummenTabelle(kultur);
 
-      var zeilen = summen.Rows.Cast<System.Data.DataRow>().ToDictionary(r => (string)r[1], r => (int)r[2]);
+      var zeilen = summen.Rows.Cast<DataRow>().ToDictionary(r => (string)r[1], r => (int)r[2]);
       Assert.Equal(3, zeilen["KST-ZST M16"]);
       Assert.Equal(3, zeilen["KST-QST M16"]);
       Assert.Equal(6, zeilen["VST-DZST 20/30C"]);
+
+      // Wie aus einer Projektdatei geöffnet: von der zweiten Position ist noch kein Ergebnis gelesen.
+      u.Model.SetzeNeuePosition("Pos B");
+      u.Model.SetzeMomentYLastfall1(40);
+      u.Model.SetzeQuerkraftZLastfall1(60);
+      var pfad = Path.Combine(Umgebung.Ordner, Guid.NewGuid().ToString("N") + ".sxik2");
+      u.Model.SpeichereProjektInXML();
+      Projekt.Einstellungen.SpeichereUnter(pfad);
+      var neu = new Umgebung();
+      Projekt.Einstellungen.LadeEigenesProjekt(pfad);
+      neu.Model.LadeProjektAusXML(pfad);
+
+      var liste = neu.Projekt.StücklisteTabelle(kultur).Rows.Cast<DataRow>().ToList();
+      neu.Model.Projekt.ToList().ForEach(p => p.GetAnschlussErgLf1Liste());
+      var nachErgebnis = neu.Projekt.StücklisteTabelle(kultur).Rows.Cast<DataRow>().ToList();
+
+      var köpfe = liste.Where(r => (string)r["Position"] != "").ToList();
+      Assert.Equal(neu.Model.Projekt.Select(p => p.ItemPosName), köpfe.Select(r => (string)r["Position"]));
+      Assert.All(köpfe, r => Assert.Equal(DBNull.Value, r["Anzahl"]));
+      Assert.Equal(nachErgebnis.Select(r => string.Join("|", r.ItemArray)), liste.Select(r => string.Join("|", r.ItemArray)));
     }
   }
 }

@@ -35,6 +35,7 @@ namespace IsokorbKST.Tests
 
         Assert.True(gemeldet);
         Assert.Equal("fr-FR", Lokalisation.GibSprachkürzel());
+        Assert.Equal("fr-FR", System.Globalization.CultureInfo.CurrentCulture.Name);
       }
       finally
       {

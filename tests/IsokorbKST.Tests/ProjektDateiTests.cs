@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
 using IsokorbKST.Projekt;
-using IsokorbKST.Properties;
 using Ixlavio.Calculation.Isokorb.KST.Main;
 using Newtonsoft.Json.Linq;
 using Sollavex.Gemeinsam.Logbuch;

@@ -39,11 +39,15 @@ namespace IsokorbKST.View.Dialoge
         }
 
         /// <summary>
-        /// Nach der Information (oder ohne sie) kommt das Hauptfenster nach vorn.
+        /// Nach der Information (oder ohne sie) wird das beim Laden verborgene Hauptfenster angezeigt und kommt nach vorn.
         /// </summary>
         public static void OnWindowClosing()
         {
-            Application.Current?.MainWindow?.Activate();
+            var hauptfenster = Application.Current?.MainWindow;
+            if (hauptfenster == null)
+                return;
+            hauptfenster.Visibility = Visibility.Visible;
+            hauptfenster.Activate();
         }
 
         private void LatestInfo_OnClosing(object sender, CancelEventArgs e)

@@ -244,9 +244,9 @@ namespace IsokorbKST.View.Steuerelemente
                 if (positionLöschen)
                 {
 
-                    // Moves the selection to the row above. For the first row this gives -1, and
-                    // OnSelectionChanged then tries to find the row by its previous name.
-                    PositionDataGrid.SelectedIndex = selectedIndex - 1;
+                    // Moves the selection to the row above; after deleting the first row the new
+                    // first row is selected, so it becomes the current position.
+                    PositionDataGrid.SelectedIndex = Math.Max(selectedIndex - 1, 0);
 
                 }
             }

@@ -669,9 +669,9 @@ namespace IsokorbKST.View.Steuerelemente.Drucken
             if (e.Viewbox != null)
             {
                 object _UserTitle;
-                // If ProjektBemerkung was not added, or its value is null, ToString throws. The
-                // FülleWerte methods always add this key.
-                e.ReportDocument.CurrentData.ReportDocumentValues.TryGetValue("ProjektBemerkung", out _UserTitle);
+                // The drawings show the printed position, whose name FülleWerte_Allgemein adds
+                // under "PosBem". If it was not added, or its value is null, ToString throws.
+                e.ReportDocument.CurrentData.ReportDocumentValues.TryGetValue("PosBem", out _UserTitle);
                 string sProjektBemerkung = _UserTitle.ToString();
                 if (e.Viewbox.Name == "ZeichnungLF1")
                 {

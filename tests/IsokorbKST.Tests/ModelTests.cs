@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.IO;
 using System.Linq;
 using IsokorbKST.Models;
 using IsokorbKST.Models.Einheiten;
@@ -141,12 +140,7 @@ namespace IsokorbKST.Tests
       u.Model.SetzeNeuePosition("Pos B");
       u.Model.SetzeMomentYLastfall1(40);
       u.Model.SetzeQuerkraftZLastfall1(60);
-      var pfad = Path.Combine(Umgebung.Ordner, Guid.NewGuid().ToString("N") + ".sxik2");
-      u.Model.SpeichereProjektInXML();
-      Projekt.Einstellungen.SpeichereUnter(pfad);
-      var neu = new Umgebung();
-      Projekt.Einstellungen.LadeEigenesProjekt(pfad);
-      neu.Model.LadeProjektAusXML(pfad);
+      var neu = u.SpeichereUndÖffne();
 
       var liste = neu.Projekt.StücklisteTabelle(kultur).Rows.Cast<DataRow>().ToList();
       neu.Model.Projekt.ToList().ForEach(p => p.GetAnschlussErgLf1Liste());

@@ -26,13 +26,8 @@ namespace IsokorbKST.Tests
       u.Model.SetzeDickeStirnplatte(28);
       u.Model.SetzeNeuePosition("Pos B");
       u.Model.SetzeQuerkraftZLastfall2(42);
-      var pfad = Datei(".sxik2");
 
-      u.Model.SpeichereProjektInXML();
-      Einstellungen.SpeichereUnter(pfad);
-      var neu = new Umgebung();
-      Einstellungen.LadeEigenesProjekt(pfad);
-      neu.Model.LadeProjektAusXML(pfad);
+      var neu = u.SpeichereUndÖffne();
 
       Assert.Equal("Halle 3", neu.Model.ProjektName);
       Assert.Equal(new[] { "Pos A", "Pos B" }, neu.Model.Projekt.Select(p => p.ItemPosName));

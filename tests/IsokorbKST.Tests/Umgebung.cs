@@ -39,6 +39,18 @@ namespace IsokorbKST.Tests
       Optionen = new ProgrammOptionenViewModel(Model);
     }
 
+    /// <summary>Speichert das Projekt, wie das Programm es tut, in eine neue Datei und öffnet diese in einer neuen Umgebung.</summary>
+    internal Umgebung SpeichereUndÖffne()
+    {
+      var pfad = Path.Combine(Ordner, Guid.NewGuid().ToString("N") + ".sxik2");
+      Model.SpeichereProjektInXML();
+      IsokorbKST.Projekt.Einstellungen.SpeichereUnter(pfad);
+      var neu = new Umgebung();
+      IsokorbKST.Projekt.Einstellungen.LadeEigenesProjekt(pfad);
+      neu.Model.LadeProjektAusXML(pfad);
+      return neu;
+    }
+
     internal Model Model { get; }
     internal TrägerViewModel Träger { get; }
     internal StirnplatteViewModel Stirnplatte { get; }

@@ -25,9 +25,9 @@ namespace Laufzeit
                 // Each field's token is turned into a method token by adding the MethodDef table
                 // offset, so field and method rows must line up one to one.
                 MethodInfo methode = (MethodInfo)Modul.ResolveMethod(feld.MetadataToken + 100663296);
-                // Binds each static field to a delegate of the resolved type; a signature mismatch
-                // throws here.
-                feld.SetValue(null, Delegate.CreateDelegate(type, methode));
+                // Binds each static field to a delegate of the field's own type; a signature
+                // mismatch throws here.
+                feld.SetValue(null, Delegate.CreateDelegate(feld.FieldType, methode));
             }
         }
     }

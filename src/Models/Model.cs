@@ -1098,6 +1098,7 @@ namespace IsokorbKST.Models {
       _projektBemerkung = KstPosition.KstProjekt.ProjektBemerkung;
       _projektNummer = KstPosition.KstProjekt.ProjektNummer;
       _projektNutzer = KstPosition.KstProjekt.ProjektBearbeiter;
+      _projektDateiName = dateiUndPfad;
       // Files of this kind carry no file dates, so both dates are cleared and not left over from
       // the previous project.
       _projektDateiDatumErstellt = null;

@@ -87,9 +87,9 @@ namespace IsokorbKST.Projekt
 					_blobProjekt.PositionsListe[i].ID = i.ToString();
 				}
 
-				// Serialises _projekt, not _blobProjekt, so IDs set on the fresh project are not
-				// part of the sent data.
-				string blobString = JsonConvert.SerializeObject(_projekt, new StringEnumConverter());
+				// Serialises _blobProjekt, so a project without positions is sent as the fresh
+				// project with its one position and the IDs set above.
+				string blobString = JsonConvert.SerializeObject(_blobProjekt, new StringEnumConverter());
 				JObject blobJsonData = JObject.Parse(blobString);
 
 				var userConfiguration = new Dictionary<string, string>();

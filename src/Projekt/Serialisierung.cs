@@ -26,11 +26,13 @@ namespace IsokorbKST.Projekt
                 // and skipped.
                 serializer.UnknownNode += new XmlNodeEventHandler(UnbekannterKnoten);
                 serializer.UnknownAttribute += new XmlAttributeEventHandler(UnbekanntesAttribute);
-                FileStream fileStream = new FileStream(dateiName, FileMode.Open, FileAccess.Read);
-                // Both exception handlers report with the same message. The returned project is
-                // then null.
-                projekt = (Projekt)serializer.Deserialize(fileStream);           
-                fileStream.Close();
+                using (FileStream fileStream = new FileStream(dateiName, FileMode.Open, FileAccess.Read))
+                {
+                    // Both exception handlers report with the same message. The returned project
+                    // is then null, and the file is closed either way.
+                    projekt = (Projekt)serializer.Deserialize(fileStream);           
+                    fileStream.Close();
+                }
             }
             catch (System.IO.IOException ioEx)
             {
@@ -55,9 +57,11 @@ namespace IsokorbKST.Projekt
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(Projekt));
                 // StreamWriter overwrites an existing file at this path.
-                TextWriter writer = new StreamWriter(dateiName);
-                serializer.Serialize(writer, projekt);
-                writer.Close();
+                using (TextWriter writer = new StreamWriter(dateiName))
+                {
+                    serializer.Serialize(writer, projekt);
+                    writer.Close();
+                }
             }
             catch (System.InvalidOperationException invEx)
             {

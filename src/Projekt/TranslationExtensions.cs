@@ -431,12 +431,12 @@ namespace IsokorbKST.Projekt
             foreach (Match matched in MachedNormPlaceholder)
             {
                 string OldValue = matched.Value;
-                // Example: "<norm:Rd>" becomes "Rd" after removing non-word, non-space characters
-                // and the "norm:" prefix.
-                string newValue = Regex.Replace(OldValue, @"[^ \w]", "").Replace("norm:", "");
-                // An unknown key gives null, which Regex.Replace treats as an empty replacement,
-                // so the placeholder disappears.
-                newValue = NormTranslator.GetNormTranslation(newValue);
+                // Example: "<norm:Rd>" becomes "Rd" after removing the characters that are neither
+                // word characters, spaces nor colons, and then the "norm:" prefix.
+                string newValue = Regex.Replace(OldValue, @"[^ \w:]", "").Replace("norm:", "");
+                // An unknown key gives null, which is replaced by an empty text, so the
+                // placeholder disappears.
+                newValue = NormTranslator.GetNormTranslation(newValue) ?? "";
 
                 Regex RegToReplace = new Regex(ReorderingExpression);
                 // The count 1 replaces only the leftmost remaining placeholder. Because

@@ -100,6 +100,7 @@ namespace IsokorbKST.ViewModels
                if (value == null || value.Equals(_materialListe)) return;
                 _materialListe = value;
                 _model.SetzeMaterialListe(value);
+                OnPropertyChanged(nameof(MaterialListe));
             }
         }
 

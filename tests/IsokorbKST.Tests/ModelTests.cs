@@ -16,12 +16,17 @@ namespace IsokorbKST.Tests
     {
       var u = new Umgebung();
       u.Model.SetzeNeuePosition("Pos 2");
+      var gemeldet = new System.Collections.Generic.List<string>();
+      u.Stirnplatte.PropertyChanged += (s, e) => gemeldet.Add(e.PropertyName);
 
       u.Model.ErstelleNeuesProjekt();
 
       Assert.Single(u.Model.Projekt);
       Assert.Same(u.Model.KSTObject, u.Model.Projekt[0]);
       Assert.Equal(Projekt.Einstellungen.Projekt.ProjektGUID, u.Model.ProjektGUID);
+      // Die Stirnplattenansicht erfährt von der Materialliste der neuen Position.
+      Assert.Same(u.Model.KSTObject.ItemPlMatIdList, u.Stirnplatte.MaterialListe);
+      Assert.Contains(nameof(StirnplatteViewModel.MaterialListe), gemeldet);
     }
 
     [Fact]

@@ -36,6 +36,9 @@ namespace IsokorbKST.Tests
         Assert.True(gemeldet);
         Assert.Equal("fr-FR", Lokalisation.GibSprachkürzel());
         Assert.Equal("fr-FR", System.Globalization.CultureInfo.CurrentCulture.Name);
+        // Norm-Platzhalter werden übersetzt; einer ohne Eintrag entfällt.
+        Assert.Equal(@"Rd: \displaystyle Rd, .",
+          IsokorbKST.Projekt.NormPlaceholderTranslator.TranslateAllNormPlaceholder("Rd: <norm:Rd>, <norm:Fehlt>."));
       }
       finally
       {

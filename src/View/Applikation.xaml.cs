@@ -88,8 +88,8 @@ namespace IsokorbKST.View
     {
       try
       {
-        // Nur beim ersten Aufruf (millisecond == 0) soll geprüft werden!
-        if(_programmEndZeit.Millisecond == 0)
+        // Nur beim ersten Aufruf (noch keine Endzeit gesetzt) soll geprüft werden!
+        if(_programmEndZeit == default(DateTime))
         {
           _programmEndZeit = DateTime.Now;
           // Stores the measured start duration so the next launch can decide whether a splash

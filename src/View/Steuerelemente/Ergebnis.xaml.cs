@@ -49,13 +49,15 @@ namespace IsokorbKST.View.Steuerelemente
                     if (ErgebnisDataGrid.ItemContainerGenerator.ContainerFromItem(dataItem) is System.Windows.Controls.DataGridRow row)
                         if (vm.SchwingungNichtGut)
                         {
+                            var wirdRot = row.BorderThickness != _roterRahmen;
                             row.BorderBrush = System.Windows.Media.Brushes.Red;
                             row.Background = System.Windows.Media.Brushes.MistyRose;
                             row.BorderThickness = _roterRahmen;
                             row.ToolTip = tooltipWarnung;
-                            // Scrolls the failing row into view so the warning is seen without
-                            // scrolling.
-                            row.BringIntoView();
+                            // Scrolls the failing row into view once, when it turns red, so the
+                            // warning is seen and the user can still scroll away from it.
+                            if (wirdRot)
+                                row.BringIntoView();
                         }
                         else
                         {

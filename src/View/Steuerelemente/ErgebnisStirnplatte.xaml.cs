@@ -96,10 +96,10 @@ namespace IsokorbKST.View.Steuerelemente
                 string field = (((DataGridBoundColumn)cell.Column).Binding as Binding).Path.Path;
 
                 // Only Bemerkung has a matching "_Status" column in the row, so other fields skip
-                // the style lookup.
-                if (field == "Bemerkung")
+                // the style lookup. The column carries the localised name, its status column not.
+                if (field == Lokalisation.GebeLaenderspezifischenText(ViewModels.Strings.Bemerkung))
                 {
-                    field = field + "_Status";
+                    field = ViewModels.Strings.Bemerkung + "_Status";
                     DataRow dataRow = (((DataGridRow)ErgebnisViewModel.GetParent<DataGridRow>(cell)).Item as DataRowView).Row;
                     string styleString = dataRow[field].ToString();
 

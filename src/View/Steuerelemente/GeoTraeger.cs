@@ -79,7 +79,7 @@ namespace IsokorbKST.View.Steuerelemente
             ComboBox _combo = (ComboBox)sender;
             if (_combo != null)
             {
-                switch (_combo.SelectedValue.ToString())
+                switch (_combo.SelectedValue?.ToString())
                 {
                     case "DoppelTBreit":
                         {

@@ -68,9 +68,9 @@ namespace IsokorbKST.View.Steuerelemente
                         // inspected.
                         System.Reflection.Assembly assembly = System.Reflection.Assembly.Load(ReferenzAssembly);
                         Debuggen.IstDllDebug(assembly, ref name2);
-                        // The processor architecture comes from the reference's AssemblyName, not
-                        // from the loaded assembly.
-                        string daten = ReferenzAssembly.ProcessorArchitecture.ToString();
+                        // The processor architecture comes from the loaded assembly; the
+                        // reference's AssemblyName carries none.
+                        string daten = assembly.GetName().ProcessorArchitecture.ToString();
                         BeschreibungBerechnung.Visibility = System.Windows.Visibility.Visible;
                         BeschreibungBerechnung.Content = name2 + "[Trenner]" + daten;
                         BeschreibungBerechnung.ToolTip = BeschreibungBerechnung.Content;

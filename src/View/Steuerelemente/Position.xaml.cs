@@ -301,7 +301,7 @@ namespace IsokorbKST.View.Steuerelemente
             do
             {
                 index++;
-                name = string.Format(" {0} {1}", basisName, index);
+                name = string.Format("{0} {1}", basisName, index);
 
             }
             while (dataContext.IstVorhanden(name)); 
@@ -356,12 +356,12 @@ namespace IsokorbKST.View.Steuerelemente
                 if (e.Column.SortDirection == ListSortDirection.Ascending)
                 {
                     liste = dataContext.Projekt.OrderByDescending(n => n.ItemPosName);
-                    richtung = ListSortDirection.Ascending;
+                    richtung = ListSortDirection.Descending;
                 }
                 else
                 {
                     liste = dataContext.Projekt.OrderBy(n => n.ItemPosName);
-                    richtung = ListSortDirection.Descending;
+                    richtung = ListSortDirection.Ascending;
                 }
 
                 // A new collection in the new order replaces Projekt, so the grid rebinds to it

@@ -130,6 +130,7 @@ namespace IsokorbKST.View.Steuerelemente
 
         private void StarteDownload()
         {
+            _dateiDownloader.DateiLadenFortschrittsÄnderung -= OnDownloadProgressChanged;
             _dateiDownloader.DateiLadenFortschrittsÄnderung += OnDownloadProgressChanged;
             _dateiDownloader.LadeDateiAsync(new Uri(QuellPfad), ZielPfad);
         }

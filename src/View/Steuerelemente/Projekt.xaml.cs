@@ -140,15 +140,6 @@ namespace IsokorbKST.View.Steuerelemente
             // suppressed, and every exit path clears that flag again.
             var res = DialogResult.Cancel;
             this._keineSicherheitsKopie = true;
-            
-            // Falls es hier der Speicherpfad schon eine Sicherheitsdatei ist, dann löschen wir die erstmal
-            if (Einstellungen.DateiName.Contains(Settings.Default.SicherheitsDateiSubstring))
-            {
-                // A project opened from a backup copy has its backup file deleted, and its name is
-                // mapped back to the regular file name before it is saved.
-                this.LöscheSicherheitskopie(Einstellungen.DateiName);
-                Einstellungen.DateiName = Einstellungen.DateiName.Replace(Settings.Default.SicherheitsDateiSubstring, "");
-            }
 
             // A silent save of a project that has never been named goes to save-as even if nothing
             // changed.
@@ -229,8 +220,9 @@ namespace IsokorbKST.View.Steuerelemente
             }
             else
             {
-                // The same check has already run at the start of this method, so it only matches
-                // if SpeichereProjekt brought the backup substring back into the name.
+                // A project opened from a backup copy has its backup file deleted only here, when it
+                // is about to be saved, and its name is mapped back to the regular file name. When
+                // nothing is saved, the backup stays.
                 if (Einstellungen.DateiName.Contains(Settings.Default.SicherheitsDateiSubstring))
                 {
                     this.LöscheSicherheitskopie(Einstellungen.DateiName);
@@ -514,7 +506,7 @@ namespace IsokorbKST.View.Steuerelemente
             if (!Directory.Exists(speicherPfad))
             {
                 var ordner = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-                speicherPfad = ordner + @"\ISOKORB_KST";
+                speicherPfad = ordner + @"\ISOKORB_KST\";
                 // Falls der Pfad nicht existiert, wird er erstellt.
                 if (!Directory.Exists(speicherPfad))
                 {

@@ -109,6 +109,7 @@ namespace IsokorbKST.View.Steuerelemente
                         // The imported project has no storage name of its own, so the next save
                         // has to ask for a file name.
                         Einstellungen.DateiName = "";
+                        _projekt.EntsperreDatei();
                         _projekt.echterSpeicherNameVergeben = false;
                         _hauptfenster.DocumentName = Sollavex.Gemeinsam.WPF.Sprache.Lokalisation.GebeLaenderspezifischenText("Unbekannt");
                         var projektViewModel = (ProjektViewModel) DataContext;

@@ -188,23 +188,29 @@ namespace IsokorbKST.View.Steuerelemente.Drucken
         private void InitialisiereReport(DruckDokumentArt dokumentArt)
         {
             // The thread culture is switched to the chosen print language while the report is
-            // built and restored afterwards. An exception between the two assignments leaves the
-            // print culture in force.
+            // built and restored afterwards; when building throws, the wait cursor is cleared too.
             var currentThreadCulture = System.Globalization.CultureInfo.CurrentCulture;
             System.Globalization.CultureInfo.CurrentCulture =
                 ((KulturInfo) druckerSprache.SelectedItem).CultureInfo;
-            switch (dokumentArt)
+            try
             {
-                case DruckDokumentArt.Allgemein:
-                    InitialisiereReportAllgemein(
-                            (DruckPositionenArt) druckerPosition.SelectedIndex);
-                    break;
+                switch (dokumentArt)
+                {
+                    case DruckDokumentArt.Allgemein:
+                        InitialisiereReportAllgemein(
+                                (DruckPositionenArt) druckerPosition.SelectedIndex);
+                        break;
 
-                case DruckDokumentArt.Stueckliste:
-                    InitialisiereReportStueckliste();
-                    break;
+                    case DruckDokumentArt.Stueckliste:
+                        InitialisiereReportStueckliste();
+                        break;
+                }
             }
-            System.Globalization.CultureInfo.CurrentCulture = currentThreadCulture;
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = currentThreadCulture;
+                Mouse.OverrideCursor = null;
+            }
         }
 
         /// <summary>
@@ -213,8 +219,8 @@ namespace IsokorbKST.View.Steuerelemente.Drucken
         private void InitialisiereReportAllgemein(
             DruckPositionenArt positionsArt)
         {
-            // The wait cursor is reset only at the end, so an exception while building leaves it
-            // set.
+            // The wait cursor is reset at the end; an exception while building leaves it to
+            // InitialisiereReport to clear.
             Mouse.OverrideCursor = Cursors.Wait;
             switch (positionsArt)
             {

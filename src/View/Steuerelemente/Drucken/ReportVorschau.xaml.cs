@@ -110,13 +110,16 @@ namespace IsokorbKST.View.Steuerelemente.Drucken
                 // was already reported, so nothing is printed.
                 if (druckServer != null)
                 {
-                    var druckerWarteschlange = new PrintQueue(druckServer, druckerName);
-                    XpsDocumentWriter druckerWriter = PrintQueue.CreateXpsDocumentWriter(druckerWarteschlange);
-                    // This prints whatever document the viewer holds at the moment. One of the
-                    // Initialisiere methods must have run first, or Document is null and the catch
-                    // below reports it.
-                    DocumentPaginator dokumentenVerarbeiter = documentViewer.Document.DocumentPaginator;
-                    druckerWriter.Write(dokumentenVerarbeiter);
+                    using (druckServer)
+                    using (var druckerWarteschlange = new PrintQueue(druckServer, druckerName))
+                    {
+                        XpsDocumentWriter druckerWriter = PrintQueue.CreateXpsDocumentWriter(druckerWarteschlange);
+                        // This prints whatever document the viewer holds at the moment. One of the
+                        // Initialisiere methods must have run first, or Document is null and the
+                        // catch below reports it.
+                        DocumentPaginator dokumentenVerarbeiter = documentViewer.Document.DocumentPaginator;
+                        druckerWriter.Write(dokumentenVerarbeiter);
+                    }
                 }
 
                 }
@@ -425,10 +428,10 @@ namespace IsokorbKST.View.Steuerelemente.Drucken
             data.ReportDocumentValues.Add("Einheit_Länge", projektVM.EinheitenViewModel.Laenge.CulturContent(kultur));
             data.ReportDocumentValues.Add("Einheit_Kraft", projektVM.EinheitenViewModel.Kraft.CulturContent(kultur));
             data.ReportDocumentValues.Add("Einheit_Moment", projektVM.EinheitenViewModel.Moment.CulturContent(kultur));
-            // The value is rounded and then formatted with the current thread culture, not kultur.
-            // For example, 0.876 becomes "0.88", or "0,88" under a German thread culture.
-            data.ReportDocumentValues.Add("GesamtAusnutzungLF1", Math.Round(kstObj.GesamtAusnutzungLf1,2).ToString("0.00"));
-            data.ReportDocumentValues.Add("GesamtAusnutzungLF2", Math.Round(kstObj.GesamtAusnutzungLf2, 2).ToString("0.00"));
+            // The value is rounded and then formatted with the report's culture kultur.
+            // For example, 0.876 becomes "0.88", or "0,88" for a German report.
+            data.ReportDocumentValues.Add("GesamtAusnutzungLF1", Math.Round(kstObj.GesamtAusnutzungLf1,2).ToString("0.00", kultur));
+            data.ReportDocumentValues.Add("GesamtAusnutzungLF2", Math.Round(kstObj.GesamtAusnutzungLf2, 2).ToString("0.00", kultur));
             // A load case counts as verified only if it exists and its utilisation is above zero.
             var lf1Bool = kstObj.Lf1Vorhanden && kstObj.GesamtAusnutzungLf1 > 0;
             var lf2Bool = kstObj.Lf2Vorhanden && kstObj.GesamtAusnutzungLf2 > 0;
@@ -495,15 +498,14 @@ namespace IsokorbKST.View.Steuerelemente.Drucken
             string normText = "";
             if (kstObj.AltenNamenAnzeigen)
             {
-                // This opens a parenthesis that is never closed, and the same happens on the
-                // following lines. The template receives the text exactly as built.
-                normText = "(" + Lokalisation.ÜbersetzeTextInGegebeneKultur("Alte Normbezeichnung", kultur) + System.Environment.NewLine;
+                // Each note is put in parentheses; the template receives the text exactly as built.
+                normText = "(" + Lokalisation.ÜbersetzeTextInGegebeneKultur("Alte Normbezeichnung", kultur) + ")" + System.Environment.NewLine;
             }
 
-            normText += NormTranslator.GetNormTranslation("ItemNormName") + " (" + Lokalisation.ÜbersetzeTextInGegebeneKultur("Norm", kultur);
+            normText += NormTranslator.GetNormTranslation("ItemNormName") + " (" + Lokalisation.ÜbersetzeTextInGegebeneKultur("Norm", kultur) + ")";
             normText += System.Environment.NewLine;
             normText += NormTranslator.GetNormTranslation("ItemPlMatId") + " (" +
-                        Lokalisation.ÜbersetzeTextInGegebeneKultur("Stegplatte", kultur);
+                        Lokalisation.ÜbersetzeTextInGegebeneKultur("Stegplatte", kultur) + ")";
 
             data.ReportDocumentValues.Add("ItemName_Norm", normText);
         }
@@ -634,6 +636,7 @@ namespace IsokorbKST.View.Steuerelemente.Drucken
                     // break the image.
                     var bmpStream = new MemoryStream();
                     cadOutBitmap.Save(bmpStream, ImageFormat.Bmp);
+                    cadOutBitmap.Dispose();
                     // The stream is rewound so that BitmapImage reads from the start, not from the
                     // end of the saved data.
                     bmpStream.Position = 0;

@@ -17,7 +17,7 @@ namespace IsokorbKST.Projekt
 	{
 		#region Eigenschaften
 
-		public static string DateiEndung = SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(1118895678 + 23182820) ^ 1142033908);
+		public static string DateiEndung = Laufzeit.VerborgeneTexte.Text(unchecked(1118895678 + 23182820) ^ 1142033908);
 
 		public static string DateiName = "";
 
@@ -62,10 +62,10 @@ namespace IsokorbKST.Projekt
             try
             {
 				Guid guid = Guid.NewGuid();
-				string KSTSessionID = SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(~1330471450 ^ -1330499017) + guid.ToString() + SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-973092331 << 4 ^ 1610354364);
+				string KSTSessionID = Laufzeit.VerborgeneTexte.Text(~1330471450 ^ -1330499017) + guid.ToString() + Laufzeit.VerborgeneTexte.Text(-973092331 << 4 ^ 1610354364);
 
 
-				SASClient sASClient = new SASClient(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-1753534881 - -771128803) ^ -982449224), SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(~-99236611 ^ 99257178), SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(390357135 ^ 390385913));
+				SASClient sASClient = new SASClient(Laufzeit.VerborgeneTexte.Text(unchecked(-1753534881 - -771128803) ^ -982449224), Laufzeit.VerborgeneTexte.Text(~-99236611 ^ 99257178), Laufzeit.VerborgeneTexte.Text(390357135 ^ 390385913));
 				Projekt _blobProjekt = Einstellungen.Projekt;
 				// With no positions, a fresh project with one empty position is built so
 				// PositionsListe[0] exists; its identity fields are copied below.
@@ -101,7 +101,7 @@ namespace IsokorbKST.Projekt
 				}
 
 				var settingsString = JsonConvert.SerializeObject(userConfiguration);
-				blobJsonData[SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-(-551314631)) ^ 551343197)] = JObject.Parse(settingsString);
+				blobJsonData[Laufzeit.VerborgeneTexte.Text(unchecked(-(-551314631)) ^ 551343197)] = JObject.Parse(settingsString);
 
 				for (int i = 0; i < Positions.Count; i++)
 				{
@@ -129,18 +129,18 @@ namespace IsokorbKST.Projekt
 
 					// Result arrays are attached by position index, which assumes the JSON
 					// position array has the same order and length as Positions.
-					blobJsonData[SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-769667462 << 1 ^ -1539363750)][i][SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(571599107 ^ 571562445)] = ergLF1LF2;
+					blobJsonData[Laufzeit.VerborgeneTexte.Text(-769667462 << 1 ^ -1539363750)][i][Laufzeit.VerborgeneTexte.Text(571599107 ^ 571562445)] = ergLF1LF2;
 				}
 
-				blobJsonData[SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-220273550 ^ -220310382)] = DateTime.Now.ToString();
-				blobJsonData[SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-476896396 ^ -476867978)] = Environment.UserDomainName;
-				blobJsonData[SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(1908297708 ^ 1908342478)] = Environment.UserDomainName.ToUpper().Contains(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-(111845478)) ^ -111808806));
-				blobJsonData[SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(2071832737 ^ 2071796211)] = Environment.OSVersion.VersionString;
-				blobJsonData[SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1607411407 ^ -1607440295)] = typeof(Einstellungen).Assembly.GetName().Version.ToString();
-				blobJsonData[SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-2114536571 ^ 812214830 ^ -1314955223)] = Environment.Is64BitOperatingSystem.ToString();
-				blobJsonData[SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(~-836946267 ^ 836925672)] = dataSaved;
-				blobJsonData[SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1052703609 ^ -1052658353)] = blobEvent;
-				blobJsonData[SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(27533530 ^ 27567948)] = Settings.Default.SettingsGUID;
+				blobJsonData[Laufzeit.VerborgeneTexte.Text(-220273550 ^ -220310382)] = DateTime.Now.ToString();
+				blobJsonData[Laufzeit.VerborgeneTexte.Text(-476896396 ^ -476867978)] = Environment.UserDomainName;
+				blobJsonData[Laufzeit.VerborgeneTexte.Text(1908297708 ^ 1908342478)] = Environment.UserDomainName.ToUpper().Contains(Laufzeit.VerborgeneTexte.Text(unchecked(-(111845478)) ^ -111808806));
+				blobJsonData[Laufzeit.VerborgeneTexte.Text(2071832737 ^ 2071796211)] = Environment.OSVersion.VersionString;
+				blobJsonData[Laufzeit.VerborgeneTexte.Text(-1607411407 ^ -1607440295)] = typeof(Einstellungen).Assembly.GetName().Version.ToString();
+				blobJsonData[Laufzeit.VerborgeneTexte.Text(-2114536571 ^ 812214830 ^ -1314955223)] = Environment.Is64BitOperatingSystem.ToString();
+				blobJsonData[Laufzeit.VerborgeneTexte.Text(~-836946267 ^ 836925672)] = dataSaved;
+				blobJsonData[Laufzeit.VerborgeneTexte.Text(-1052703609 ^ -1052658353)] = blobEvent;
+				blobJsonData[Laufzeit.VerborgeneTexte.Text(27533530 ^ 27567948)] = Settings.Default.SettingsGUID;
 				blobString = JsonConvert.SerializeObject(blobJsonData, Formatting.None);
 				byte[] blobBytes = System.Text.Encoding.UTF8.GetBytes(blobString);
 				// TLS 1.2 is forced process-wide right before the upload, which affects all later
@@ -177,7 +177,7 @@ namespace IsokorbKST.Projekt
 				// Strips the backup substring first, then the separator plus extension, giving the
 				// path without extension.
 				string dateiName = Einstellungen.DateiName.Replace(Settings.Default.SicherheitsDateiSubstring, "");
-				dateiName = dateiName.Replace(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(749465205 >> 3 ^ 93658702) + DateiEndung, "");
+				dateiName = dateiName.Replace(Laufzeit.VerborgeneTexte.Text(749465205 >> 3 ^ 93658702) + DateiEndung, "");
 				return dateiName;
 			}
 		}

@@ -69,7 +69,7 @@ namespace IsokorbKST.Projekt
 		public override string ToString()
 		{
 			// The display text is built from ID and Name through a format string.
-			return string.Format(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-52007866 ^ -51978846), this.ID, this.Name);
+			return string.Format(Laufzeit.VerborgeneTexte.Text(-52007866 ^ -51978846), this.ID, this.Name);
 		}
 		#endregion
 

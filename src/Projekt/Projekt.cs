@@ -82,7 +82,7 @@ namespace IsokorbKST.Projekt
         public override string ToString()
         {
             // The display text is built from ID and Name through a format string.
-            return string.Format(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(1250198143 >> 6 ^ 19571693), this.ID, this.Name);
+            return string.Format(Laufzeit.VerborgeneTexte.Text(1250198143 >> 6 ^ 19571693), this.ID, this.Name);
         }
         #endregion
         #region Felder&

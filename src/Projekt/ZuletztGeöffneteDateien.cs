@@ -33,7 +33,7 @@ namespace IsokorbKST.Projekt
 			get {
 				// The stored setting is one string; it is split on a single separator character,
 				// so an empty setting still yields one empty entry.
-				var dateien = new ArrayList(Settings.Default.DateienZuletztGeöffnet.Split(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-1080298730 + 2132822098) ^ 1052546212)[0]));
+				var dateien = new ArrayList(Settings.Default.DateienZuletztGeöffnet.Split(Laufzeit.VerborgeneTexte.Text(unchecked(-1080298730 + 2132822098) ^ 1052546212)[0]));
 				// Pads with empty entries up to the configured maximum so callers can index slot 0
 				// and FügeHinzu can remove at the maximum index without going out of range.
 				if (dateien.Count < Settings.Default.DateienZuletztGeöffnetAnzahlMaximum) {
@@ -46,7 +46,7 @@ namespace IsokorbKST.Projekt
 			}
 			// Writes the whole list back as one joined string; empty padding entries are stored
 			// too.
-			set => Settings.Default.DateienZuletztGeöffnet = string.Join(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1908172658 ^ -1908197566), value.ToArray());
+			set => Settings.Default.DateienZuletztGeöffnet = string.Join(Laufzeit.VerborgeneTexte.Text(-1908172658 ^ -1908197566), value.ToArray());
 		}
 
 		/// <summary>

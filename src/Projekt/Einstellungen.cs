@@ -65,7 +65,7 @@ namespace IsokorbKST.Projekt
 				string KSTSessionID = Laufzeit.VerborgeneTexte.Text(~1330471450 ^ -1330499017) + guid.ToString() + Laufzeit.VerborgeneTexte.Text(-973092331 << 4 ^ 1610354364);
 
 
-				SASClient sASClient = new SASClient(Laufzeit.VerborgeneTexte.Text(unchecked(-1753534881 - -771128803) ^ -982449224), Laufzeit.VerborgeneTexte.Text(~-99236611 ^ 99257178), Laufzeit.VerborgeneTexte.Text(390357135 ^ 390385913));
+				SASClient sasClient = new SASClient(Laufzeit.VerborgeneTexte.Text(unchecked(-1753534881 - -771128803) ^ -982449224), Laufzeit.VerborgeneTexte.Text(~-99236611 ^ 99257178), Laufzeit.VerborgeneTexte.Text(390357135 ^ 390385913));
 				Projekt _blobProjekt = Einstellungen.Projekt;
 				// With no positions, a fresh project with one empty position is built so
 				// PositionsListe[0] exists; its identity fields are copied below.
@@ -147,7 +147,7 @@ namespace IsokorbKST.Projekt
 				// connections in the process.
 				System.Net.ServicePointManager.Expect100Continue = true;
 				System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-                sASClient.UploadData(KSTSessionID, blobBytes);
+                sasClient.UploadData(KSTSessionID, blobBytes);
 
 			}
             catch (Exception e)

@@ -17,10 +17,10 @@ namespace IsokorbKST.Projekt
 		/// </summary>
 		[XmlElement(IsNullable = true)]
 		public SerializableDictionary<string, bool> EigenschaftenBool {
-			// Backing field et holds the Boolean properties; the constructor initialises all four
+			// Backing field _eigenschaftenBool holds the Boolean properties; the constructor initialises all four
 			// dictionaries so they are never null after construction.
-			get {return this.et;}
-			set {this.et = value;}
+			get {return this._eigenschaftenBool;}
+			set {this._eigenschaftenBool = value;}
 		}
 
 		/// <summary>
@@ -28,8 +28,8 @@ namespace IsokorbKST.Projekt
 		/// </summary>
 		[XmlElement(IsNullable = true)]
 		public SerializableDictionary<string, double> EigenschaftenDouble {
-			get {return this.eu;}
-			set {this.eu = value;}
+			get {return this._eigenschaftenDouble;}
+			set {this._eigenschaftenDouble = value;}
 		}
 
 		/// <summary>
@@ -37,8 +37,8 @@ namespace IsokorbKST.Projekt
 		/// </summary>
 		[XmlElement(IsNullable = true)]
 		public SerializableDictionary<string, int> EigenschaftenInt {
-			get {return this.ev;}
-			set {this.ev = value;}
+			get {return this._eigenschaftenInt;}
+			set {this._eigenschaftenInt = value;}
 		}
 
 		/// <summary>
@@ -46,8 +46,8 @@ namespace IsokorbKST.Projekt
 		/// </summary>
 		[XmlElement(IsNullable = true)]
 		public SerializableDictionary<string, string> EigenschaftenString {
-			get {return this.ew;}
-			set {this.ew = value;}
+			get {return this._eigenschaftenString;}
+			set {this._eigenschaftenString = value;}
 		}
 		#endregion
 
@@ -85,18 +85,18 @@ namespace IsokorbKST.Projekt
 		    this.EigenschaftenString = new SerializableDictionary<string, string>();
         }
 
-	    #region Felder}
+	    #region Felder
 	    [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-	    private SerializableDictionary<string, bool> et;
+	    private SerializableDictionary<string, bool> _eigenschaftenBool;
 
 	    [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-	    private SerializableDictionary<string, double> eu;
+	    private SerializableDictionary<string, double> _eigenschaftenDouble;
 
 	    [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-	    private SerializableDictionary<string, int> ev;
+	    private SerializableDictionary<string, int> _eigenschaftenInt;
 
 	    [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-	    private SerializableDictionary<string, string> ew;
+	    private SerializableDictionary<string, string> _eigenschaftenString;
 	    #endregion
 	}
 }

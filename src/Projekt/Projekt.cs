@@ -20,8 +20,8 @@ namespace IsokorbKST.Projekt
         [XmlElement(IsNullable = true)]
         public List<Position> PositionsListe {
             // Position list of the project; Einstellungen.Blob assumes it is not null.
-            get {return this.ex;}
-            set {this.ex = value;}
+            get {return this._positionsListe;}
+            set {this._positionsListe = value;}
         }
 
         /// <summary>
@@ -29,8 +29,8 @@ namespace IsokorbKST.Projekt
         /// </summary>
         [XmlAttribute]
         public string Version {
-            get {return this.ey;}
-            set {this.ey = value;}
+            get {return this._version;}
+            set {this._version = value;}
         }
 
         /// <summary>
@@ -38,8 +38,8 @@ namespace IsokorbKST.Projekt
         /// </summary>
         [XmlAttribute]
         public string Nutzer {
-            get {return this.ez;}
-            set {this.ez = value;}
+            get {return this._nutzer;}
+            set {this._nutzer = value;}
         }
 
         /// <summary>
@@ -48,8 +48,8 @@ namespace IsokorbKST.Projekt
         [XmlAttribute]
         public int EinheitenSystem {
             // Unit system is stored as a plain integer attribute.
-            get {return this.fa;}
-            set {this.fa = value;}
+            get {return this._einheitenSystem;}
+            set {this._einheitenSystem = value;}
         }
 
         /// <summary>
@@ -59,8 +59,8 @@ namespace IsokorbKST.Projekt
         public string ProjektGUID {
             // Written as an element, unlike Version and Nutzer which are attributes; Blob copies
             // it into the uploaded data.
-            get {return this.fb;}
-            set {this.fb = value;}
+            get {return this._projektGuid;}
+            set {this._projektGuid = value;}
         }
         #endregion
 
@@ -85,21 +85,21 @@ namespace IsokorbKST.Projekt
             return string.Format(Laufzeit.VerborgeneTexte.Text(1250198143 >> 6 ^ 19571693), this.ID, this.Name);
         }
         #endregion
-        #region Felder&
+        #region Felder
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        private List<Position> ex;
+        private List<Position> _positionsListe;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        private string ey;
+        private string _version;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        private string ez;
+        private string _nutzer;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        private int fa;
+        private int _einheitenSystem;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        private string fb;
+        private string _projektGuid;
         #endregion
 
 

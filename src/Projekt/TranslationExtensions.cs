@@ -133,18 +133,18 @@ namespace IsokorbKST.Projekt
                 _kulturDesc = value;
                 // Setting an invalid culture name throws here before Invalidate runs. The culture
                 // field is static, so it affects every instance.
-                _kultuInfo = new CultureInfo(_kulturDesc);
+                _kulturInfo = new CultureInfo(_kulturDesc);
                 Invalidate();
             }
         }
         #endregion
 
-        #region private static CultureInfo _kultuInfo = new CultureInfo("de-de");
+        #region private static CultureInfo _kulturInfo = new CultureInfo("de-de");
         /// <summary>
         /// Static and shared with GetNormTranslation. The default is German until KulturDesc is
         /// set.
         /// </summary>
-        private static CultureInfo _kultuInfo = new CultureInfo("de-de");
+        private static CultureInfo _kulturInfo = new CultureInfo("de-de");
         #endregion
 
         #endregion
@@ -171,7 +171,7 @@ namespace IsokorbKST.Projekt
         public static string GetNormTranslation(string key)
         {
             // ResourceManager falls back to the neutral resources when the culture has no entry.
-            return NormResources.ResourceManager.GetString(key, _kultuInfo);
+            return NormResources.ResourceManager.GetString(key, _kulturInfo);
         }
         #endregion
 
@@ -270,14 +270,14 @@ namespace IsokorbKST.Projekt
                 _kulturDesc = value;
                 // This culture field is not used by the lookups below. These use the
                 // ResourceManager without a culture, that is, the current UI culture.
-                _kultuInfo = new CultureInfo(_kulturDesc);
+                _kulturInfo = new CultureInfo(_kulturDesc);
                 Invalidate();
             }
         }
         #endregion
 
-        #region private static CultureInfo _kultuInfo = new CultureInfo("de"); ---------- ----- ----- ---
-        private static CultureInfo _kultuInfo = new CultureInfo("de");
+        #region private static CultureInfo _kulturInfo = new CultureInfo("de"); ---------- ----- ----- ---
+        private static CultureInfo _kulturInfo = new CultureInfo("de");
         #endregion
 
         #endregion
@@ -392,15 +392,15 @@ namespace IsokorbKST.Projekt
             set
             {
                 _kulturDesc = value;
-                _kultuInfo = new CultureInfo(_kulturDesc);
+                _kulturInfo = new CultureInfo(_kulturDesc);
                 Invalidate();
             }
         }
         #endregion 
 
 
-        #region private static CultureInfo _kultuInfo = new CultureInfo("de");
-        private static CultureInfo _kultuInfo = new CultureInfo("de");
+        #region private static CultureInfo _kulturInfo = new CultureInfo("de");
+        private static CultureInfo _kulturInfo = new CultureInfo("de");
         #endregion
 
         #endregion
@@ -422,13 +422,13 @@ namespace IsokorbKST.Projekt
         /// </summary>
         public static string TranslateAllNormPlaceholder(string text)
         {
-            string ReorderingExpression = @"<norm:[\w]*>";
+            string NormPlaceholderExpression = @"<norm:[\w]*>";
 
             // Matches are taken from the original text. The loop below then replaces the first
             // remaining placeholder on each pass, so the replacements follow document order.
-            MatchCollection MachedNormPlaceholder = Regex.Matches(text, ReorderingExpression);
+            MatchCollection MatchedNormPlaceholder = Regex.Matches(text, NormPlaceholderExpression);
 
-            foreach (Match matched in MachedNormPlaceholder)
+            foreach (Match matched in MatchedNormPlaceholder)
             {
                 string OldValue = matched.Value;
                 // Example: "<norm:Rd>" becomes "Rd" after removing the characters that are neither
@@ -438,7 +438,7 @@ namespace IsokorbKST.Projekt
                 // placeholder disappears.
                 newValue = NormTranslator.GetNormTranslation(newValue) ?? "";
 
-                Regex RegToReplace = new Regex(ReorderingExpression);
+                Regex RegToReplace = new Regex(NormPlaceholderExpression);
                 // The count 1 replaces only the leftmost remaining placeholder. Because
                 // translations are inserted in order, each one lines up with its match.
                 text = RegToReplace.Replace(text, newValue, 1);

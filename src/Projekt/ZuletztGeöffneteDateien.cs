@@ -146,10 +146,9 @@ namespace IsokorbKST.Projekt
 		/// <returns>zuletzt verwendeter Speicherort</returns>
 		public string ZuletztVerwendeterSpeicherPfad()
 		{
-			var ft = this.DateienZuletztGeöffnet;
 			// Slot 0 always exists because the getter pads the list; an empty entry is returned
 			// unchanged as "".
-			var letzteDatei = (string)ft[0];
+			var letzteDatei = (string)this.DateienZuletztGeöffnet[0];
 			if (letzteDatei != "") {
 				letzteDatei = Datei.GibPfad(letzteDatei);
 			}

@@ -13,21 +13,21 @@ namespace IsokorbKST.ViewModels
         }
 
         /// <summary>
-        /// Fixed positions in the model's unit list: 1 is length, 2 is force and 3 is moment, so
+        /// Fixed positions in the model's unit list, by unit size: length, force and moment, so
         /// the list needs at least four entries.
         /// </summary>
         public Einheit Laenge
         {
             get
             {
-                return _einheitenModel.Liste[1];
+                return _einheitenModel.Liste[(int)EinheitenModel.EinheitGroesse.Laenge];
             }
         }
         public Einheit Kraft
         {
             get
             {
-                return _einheitenModel.Liste[2];
+                return _einheitenModel.Liste[(int)EinheitenModel.EinheitGroesse.Kraft];
             }
         }
 
@@ -35,7 +35,7 @@ namespace IsokorbKST.ViewModels
         {
             get
             {
-                return _einheitenModel.Liste[3];
+                return _einheitenModel.Liste[(int)EinheitenModel.EinheitGroesse.Moment];
             }
         }
     }

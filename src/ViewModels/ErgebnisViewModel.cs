@@ -336,7 +336,7 @@ namespace IsokorbKST.ViewModels
                     {
                         DataRow ModulParameterRow = ergebnissTable.NewRow();
                         ModulParameterRow["I"] = GetSprachText(Beschreibungszeile[zeile]);
-                        ModulParameterRow["Bezeichnung"] = ConvertGroupIndexToDesctiption(Gruppe[zeile]);
+                        ModulParameterRow["Bezeichnung"] = ConvertGroupIndexToDescription(Gruppe[zeile]);
 
                         for (int reihe = 1; reihe <= anzahlReihen; reihe++)
                         {
@@ -663,15 +663,15 @@ namespace IsokorbKST.ViewModels
                             {
                                 text = ModuleListe[reihe - 1][spalte - 1].ModName;
 
-                                string xx = ModuleListe[reihe - 1][spalte - 1].ModNameMitTragstufeAlt;
-                                if (xx != "")
+                                string modNameAlt = ModuleListe[reihe - 1][spalte - 1].ModNameMitTragstufeAlt;
+                                if (modNameAlt != "")
                                 {
-                                    text = text + TabNeu + "(" + xx + ")";
+                                    text = text + TabNeu + "(" + modNameAlt + ")";
                                 }
                             }
                             else if (Beschreibungszeile[i] == "Nachweis")
                             {
-                                text = ObjectToString((object)ModuleListe[reihe - 1][spalte - 1].NachweisMod, Sollavex.Gemeinsam.Allgemein.Convert.ToStringTrueFalseConversion.cTrue);
+                                text = ObjectToString(ModuleListe[reihe - 1][spalte - 1].NachweisMod, Sollavex.Gemeinsam.Allgemein.Convert.ToStringTrueFalseConversion.cTrue);
                             }
                             else if (Beschreibungszeile[i] == "Nachweis_Kopf_Platte_OK")
                             {
@@ -702,10 +702,10 @@ namespace IsokorbKST.ViewModels
                                 {
                                     if (PropertyNameFlag[i] != "")
                                     {
-                                        bool xx = (bool)ergListenElement.GetType().
+                                        bool flag = (bool)ergListenElement.GetType().
                                                         GetProperty(PropertyNameFlag[i]).
                                                         GetValue(ModuleListe[reihe - 1][spalte - 1], null);
-                                        if (xx != true)
+                                        if (flag != true)
                                             Row[colName + "_OK"] = Sollavex.Gemeinsam.Allgemein.Convert.ToStringTrueFalseConversion.cNokLang;
                                     }
                                 }
@@ -752,7 +752,7 @@ namespace IsokorbKST.ViewModels
         }
 
 
-        public string ConvertGroupIndexToDesctiption(string groupIndex)
+        public string ConvertGroupIndexToDescription(string groupIndex)
         {
             if (groupIndex == "Kopf")
             {
@@ -760,7 +760,7 @@ namespace IsokorbKST.ViewModels
             }
             else if (groupIndex == "Platte")
             {
-                return GetSprachText("Bauteil") + ": " + _model.EinheitenModel.Liste[1].Content + " [in cm²]";
+                return GetSprachText("Bauteil") + ": " + _model.EinheitenModel.Liste[(int)EinheitenModel.EinheitGroesse.Laenge].Content + " [in cm²]";
             }
             else if (groupIndex == "Moment")
             {
@@ -768,7 +768,7 @@ namespace IsokorbKST.ViewModels
             }
             else if (groupIndex == "Normalkraft")
             {
-                return GetSprachText("Verhältnis") + ": " + _model.EinheitenModel.Liste[2].Content + " [in kN]";
+                return GetSprachText("Verhältnis") + ": " + _model.EinheitenModel.Liste[(int)EinheitenModel.EinheitGroesse.Kraft].Content + " [in kN]";
             }
             else
                 return "Gruppenindex: " + groupIndex;

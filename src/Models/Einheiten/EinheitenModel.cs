@@ -84,7 +84,7 @@ namespace IsokorbKST.Models.Einheiten
                 _system = value;
                 // Only Content is announced, since the displayed name is what the binding shows;
                 // EinheitenSystem itself raises no notification under its own name.
-                OnPropartyChanged("Content");
+                OnPropertyChanged("Content");
             }
         }
 
@@ -111,7 +111,7 @@ namespace IsokorbKST.Models.Einheiten
         /// </summary>
         public void LanguageChanged()
         {
-            OnPropartyChanged("Content");
+            OnPropertyChanged("Content");
         }
          
         public String CulturContent(System.Globalization.CultureInfo culture)
@@ -132,7 +132,7 @@ namespace IsokorbKST.Models.Einheiten
         /// Bei Wertänderungen wird der Wertzuweisung entsprechende Eigenschafttengebiet benachrichtigt.
         /// </summary>
         /// <param name="propName"></param>
-        private void OnPropartyChanged( string propName)
+        private void OnPropertyChanged( string propName)
         {
             try
             {

@@ -3002,7 +3002,7 @@ namespace IsokorbKST.Models {
       }
       else
       {
-        return name = MacheKopiertenNamenGültig(name + " Kopie");
+        return MacheKopiertenNamenGültig(name + " Kopie");
       }
     }
 

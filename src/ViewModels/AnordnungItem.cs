@@ -44,14 +44,13 @@ namespace IsokorbKST.ViewModels
             // Example: profile "UF_" and name "2|1" give images\UF_2I1.png.
             var pictureStr = @"images\" + profil + bezeichnungModifiziert;
 
-            string absoluterPfad = $"{pictureStr}.png";
+            string relativerPfad = $"{pictureStr}.png";
             try
             {
                 // Erstellen Sie das Uri-Objekt und verwenden Sie UriKind.Relative für den relativen Pfad.
-                Uri resourceUri = new Uri(absoluterPfad, UriKind.Relative);
+                Uri resourceUri = new Uri(relativerPfad, UriKind.Relative);
 
-                BitmapImage image1 = new BitmapImage(resourceUri);
-                return image1;
+                return new BitmapImage(resourceUri);
             }
             catch (Exception)
             {

@@ -183,8 +183,7 @@ namespace IsokorbKST.ViewModels
         {
             // True only for two or more positions; an empty project and a single position both
             // give false.
-            bool hatMehrerePositionen = (_projekt.Count > 1);
-            return hatMehrerePositionen;
+            return _projekt.Count > 1;
         }
    
 

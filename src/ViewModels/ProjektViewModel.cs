@@ -476,16 +476,16 @@ namespace IsokorbKST.ViewModels
             {
                 pliste.PositionsListe.Add(positionMain);
             }
-            var LzeilenMITsumme = pliste.getProduktSummen(pliste.PositionsListe);
+            var zeilenMitSumme = pliste.getProduktSummen(pliste.PositionsListe);
             var counter = 0;
-            foreach (var produktsumme in LzeilenMITsumme)
+            foreach (var produktsumme in zeilenMitSumme)
             {
-                var test = produktsumme.Bezeichnung;
+                var bezeichnung = produktsumme.Bezeichnung;
                 // Translation is used only when a total has no description but has a key.
                 // Otherwise the description is shown, which may be empty.
-                if (test == "" && produktsumme.Key != "")
+                if (bezeichnung == "" && produktsumme.Key != "")
                 {
-                    test = Sollavex.Gemeinsam.WPF.Sprache.Lokalisation.ÜbersetzeTextInGegebeneKultur(
+                    bezeichnung = Sollavex.Gemeinsam.WPF.Sprache.Lokalisation.ÜbersetzeTextInGegebeneKultur(
                         produktsumme.Key, cultur, true);
                 }
 
@@ -496,7 +496,7 @@ namespace IsokorbKST.ViewModels
                         .ÜbersetzeTextInGegebeneKultur("Nr", cultur, true);
                 }
                 counter++;
-                dataRow[1] = test;
+                dataRow[1] = bezeichnung;
                 dataRow[2] = produktsumme.Anzahl;
 
                 Ergebnis.Rows.Add(dataRow);

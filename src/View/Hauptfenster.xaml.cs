@@ -230,7 +230,6 @@ namespace IsokorbKST.View
             var entryAssembly = Assembly.GetEntryAssembly();
             if (System.IO.Directory.Exists(Datei.GibPfad(entryAssembly.Location)))
             {
-                var v2Pfad = entryAssembly.Location.Replace(@"\Programm\IsokorbKST.exe", @"\V2\Isokorb_KST.exe");
                 Settings.Default.AnzeigenEntwicklerversion = false;
             }
         }
@@ -248,7 +247,6 @@ namespace IsokorbKST.View
         public void WerteDosEingabeAus(string[] args)
         {
             Fehler.Info("start WerteDosEingabeAus");
-            var applikation = Application.Current as Applikation;
             if (args != null)
                 foreach (var arg in args)
                 {
@@ -594,12 +592,9 @@ namespace IsokorbKST.View
 
         private void Kontakt_OnClick(object sender, ExecuteRoutedEventArgs e)
         {
-            var projektOrt = _model.KSTObject.Projektort;
-            var sprache = CultureInfo.CurrentCulture.ToString();
             Programm.Info(Assembly.GetEntryAssembly()!, out var Programmname, out var Programmversion, out var ProgrammName_VersionName);
 
             var email = _model.KSTObject.Email;
-            var emailcc = Settings.Default.SupportCCEmailAdresse;
             var body = @"Sehr geehrtes Garmelix-Team," + '\n' + "bitte helfen Sie mir mit folgendem Problem in Programm ID: "
                        + Programmname;
             var Versionsnummer = Programmname + @" - " + Programmversion + @" - " + ProgrammName_VersionName;

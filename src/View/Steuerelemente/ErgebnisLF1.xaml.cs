@@ -99,7 +99,7 @@ namespace IsokorbKST.View.Steuerelemente
                 // Each data column has a matching "_OK" column in the row, holding the resource
                 // key of the cell style; an empty value leaves the style unchanged.
                 var columnName = ((Binding)((DataGridBoundColumn)cell.Column).Binding).Path.Path + "_OK";
-                var datarow = ((DataRowView)((DataGridRow)ErgebnisViewModel.GetParent<DataGridRow>(cell)).Item).Row;
+                var datarow = ((DataRowView)ErgebnisViewModel.GetParent<DataGridRow>(cell).Item).Row;
                 var usage = datarow[columnName].ToString();
                 if (usage != "")
                 {

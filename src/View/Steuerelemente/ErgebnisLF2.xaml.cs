@@ -122,7 +122,7 @@ namespace IsokorbKST.View.Steuerelemente
                 // "_OK"; its text names the style resource used for the cell, and an empty
                 // text leaves the cell style unchanged.
                 string field = (((DataGridBoundColumn)cell.Column).Binding as Binding).Path.Path + "_OK";
-                DataRow dataRow = (((DataGridRow)ErgebnisViewModel.GetParent<DataGridRow>(cell)).Item as DataRowView).Row;
+                DataRow dataRow = (ErgebnisViewModel.GetParent<DataGridRow>(cell).Item as DataRowView).Row;
                 string styleString = dataRow[field].ToString();
 
                 if (styleString != "")

@@ -100,7 +100,7 @@ namespace IsokorbKST.View.Steuerelemente
                 if (field == Lokalisation.GebeLaenderspezifischenText(ViewModels.Strings.Bemerkung))
                 {
                     field = ViewModels.Strings.Bemerkung + "_Status";
-                    DataRow dataRow = (((DataGridRow)ErgebnisViewModel.GetParent<DataGridRow>(cell)).Item as DataRowView).Row;
+                    DataRow dataRow = (ErgebnisViewModel.GetParent<DataGridRow>(cell).Item as DataRowView).Row;
                     string styleString = dataRow[field].ToString();
 
                     if (styleString != "")

@@ -23,10 +23,7 @@ namespace IsokorbKST.View.Steuerelemente
         {
             this.InitializeComponent();
             
-            string _emailEmpfaenger = Properties.Settings.Default.SupportEmailAdresse;
-            string _emailcc = Properties.Settings.Default.SupportCCEmailAdresse;
-
-            SupportControl1.Email = _emailEmpfaenger;
+            SupportControl1.Email = Properties.Settings.Default.SupportEmailAdresse;
         }
     }
 }

@@ -78,11 +78,9 @@ namespace IsokorbKST.View.Steuerelemente.Drucken
         {
             get
             {
-                double w = 0;
                 // A4 gives 210 − 19 − 19 = 172mm ≈ 650.1 units; it follows any later change to
                 // Margin.
-                w = this.Size.Width - this.Margin.Left - this.Margin.Right;
-                return w;
+                return this.Size.Width - this.Margin.Left - this.Margin.Right;
             }
         }
     }

@@ -95,16 +95,16 @@ namespace IsokorbKST.View.Steuerelemente.Drucken
                 return;
             #region Drucker abgreifen
 
-            duckerAuswahl.Items.Clear();
+            druckerAuswahl.Items.Clear();
             PrinterSettings.StringCollection installedPrinters =
                 PrinterSettings.InstalledPrinters;
             foreach (string printerName in installedPrinters)
             {
-                duckerAuswahl.Items.Add(printerName);
+                druckerAuswahl.Items.Add(printerName);
             }
 
             _druckDokument = new PrintDocument();
-            duckerAuswahl.Text = _druckDokument.PrinterSettings.PrinterName;
+            druckerAuswahl.Text = _druckDokument.PrinterSettings.PrinterName;
             #endregion
         }
 

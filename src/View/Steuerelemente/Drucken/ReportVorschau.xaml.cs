@@ -72,7 +72,7 @@ namespace IsokorbKST.View.Steuerelemente.Drucken
             string druckerBezeichnung = "";
             try
             {
-                druckerBezeichnung = ((ComboBox)_projektDrucken.duckerAuswahl).Text;
+                druckerBezeichnung = _projektDrucken.druckerAuswahl.Text;
                 if (!String.IsNullOrEmpty(druckerBezeichnung))
                 {
                 PrintServer druckServer = null;

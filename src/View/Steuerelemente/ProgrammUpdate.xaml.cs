@@ -135,7 +135,7 @@ namespace IsokorbKST.View.Steuerelemente
             _dateiDownloader.LadeDateiAsync(new Uri(QuellPfad), ZielPfad);
         }
 
-        private void SpeichereBespielAktualisierungsXML()
+        private void SpeichereBeispielAktualisierungsXML()
         {
             Einstellungen.DateiName = "Aktualisierung.xml";
 

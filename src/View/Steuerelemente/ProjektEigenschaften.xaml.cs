@@ -28,7 +28,7 @@ namespace IsokorbKST.View.Steuerelemente
             }
         }
 
-        private void ZulassungsGrid_OnLoadedGrid_Loaded(object sender, RoutedEventArgs e)
+        private void ZulassungsGrid_OnLoaded(object sender, RoutedEventArgs e)
         {
             if (IsVisible)
             {
@@ -44,7 +44,7 @@ namespace IsokorbKST.View.Steuerelemente
                 cb.SelectedIndex = 0;
         }
 
-        private void TextBox1_OnPreviewTextInput(object sender, TextCompositionEventArgs e)
+        private void ProjektNameTextBox_OnPreviewTextInput(object sender, TextCompositionEventArgs e)
         {
             // Blocks typed input that contains a forbidden character; pasted text gets past this
             // and is handled in TextChanged.
@@ -55,21 +55,21 @@ namespace IsokorbKST.View.Steuerelemente
             }
         }
 
-        private void TextBox1_TextChanged(object sender, EventArgs e)
+        private void ProjektNameTextBox_TextChanged(object sender, EventArgs e)
         {
-            var textBox1StartIndex = 0;
+            var projektNameStartIndex = 0;
             foreach (var c in VerboteneZeichen)
             {
-                if (TextBox1.Text.Contains(c.ToString()))
+                if (ProjektNameTextBox.Text.Contains(c.ToString()))
                 {
-                    textBox1StartIndex = TextBox1.Text.IndexOf(c);
+                    projektNameStartIndex = ProjektNameTextBox.Text.IndexOf(c);
                     // Setting Text raises TextChanged again; the nested call finds nothing left to
                     // strip, so the recursion stops after one level.
-                    TextBox1.Text = TextBox1.Text.Replace(c.ToString(), string.Empty);
+                    ProjektNameTextBox.Text = ProjektNameTextBox.Text.Replace(c.ToString(), string.Empty);
                     // Puts the caret where the first removed character was, e.g. "ab/c" becomes
                     // "abc" with the caret at 2.
-                    TextBox1.SelectionStart = textBox1StartIndex;
-                    TextBox1.Focus();
+                    ProjektNameTextBox.SelectionStart = projektNameStartIndex;
+                    ProjektNameTextBox.Focus();
                 }
             }
         }

@@ -83,7 +83,7 @@ namespace IsokorbKST.View
             _model._aktivitätsTimer.Tick += OnInaktivität;
 
             _programmOptionenViewModel.SpracheGeändert += SpracheGeändert;
-            _programmOptionenViewModel.EinheitenGeändert += _EinheitenGeändert;
+            _programmOptionenViewModel.EinheitenGeändert += EinheitenGeändert;
             _programmOptionenViewModel.WerkeinstellungenZurücksetzenButtonClick +=
                 WerkeinstellungenZurücksetzenButtonClick;
             _programmOptionenViewModel.BenutzerProfilZurücksetzenButtonClick +=
@@ -97,7 +97,7 @@ namespace IsokorbKST.View
         /// A change of units only needs a redraw. The CAD drawing shows the dimensions in the
         /// chosen units.
         /// </summary>
-        private void _EinheitenGeändert(object? sender,EventArgs e)
+        private void EinheitenGeändert(object? sender,EventArgs e)
         {
             _cadViewModel.ZeichneNeu();
         }
@@ -172,8 +172,7 @@ namespace IsokorbKST.View
             // change notifications.
             _projektViewModel.ProjektWurdeGeaendert = false;
             Projekt.ProgrammOptionenBackstageTab.DataContext = _programmOptionenViewModel;
-            var view = this;
-            Projekt.Assoziiere(view);
+            Projekt.Assoziiere(this);
         }
 
         /// <summary>
@@ -383,8 +382,7 @@ namespace IsokorbKST.View
         public string ÜbersetzeTextFürNormUndSprache(string key, string norm, string kultur)
         {
             string dictCulture = GetSpracheNormLandKulturKürzel(kultur, norm);
-            string text = Lokalisation.ÜbersetzeTextInGegebeneKultur(key, new CultureInfo(dictCulture));
-            return text;
+            return Lokalisation.ÜbersetzeTextInGegebeneKultur(key, new CultureInfo(dictCulture));
         }
        
         /// <summary>
@@ -426,8 +424,7 @@ namespace IsokorbKST.View
                 Fehler.Info(exception, true);
             }
 
-            var TheApp = Application.Current as Applikation;
-            TheApp?.ProgrammaufbauFertig();
+            (Application.Current as Applikation)?.ProgrammaufbauFertig();
 
             ShowInfoWindow();//Anzeigen der lOnline-Informationen
 

@@ -840,10 +840,10 @@ namespace IsokorbKST.Models {
     /// </summary>
     public LänderSprachen LaenderSprachenModel {
       get {
-        return _LaenderSprachenModel;
+        return _laenderSprachenModel;
       }
     }
-    private LänderSprachen _LaenderSprachenModel;
+    private LänderSprachen _laenderSprachenModel;
 
     /// <summary>
     /// Ergebnis geändert event
@@ -877,7 +877,7 @@ namespace IsokorbKST.Models {
       _einheitenModel = new EinheitenModel();
       string supportedCultures = Properties.Settings.Default.UnterstuetzteSparachen;
       // The supported languages come from the application settings as one string.
-      _LaenderSprachenModel = new LänderSprachen(supportedCultures);
+      _laenderSprachenModel = new LänderSprachen(supportedCultures);
     }
     #endregion [3] Konstruktor
     #region [4] Methoden

@@ -57,7 +57,7 @@ namespace IsokorbKST.View.Steuerelemente
                 _hauptfenster.DocumentName = Sollavex.Gemeinsam.WPF.Sprache.Lokalisation.GebeLaenderspezifischenText("Unbekannt");
                 viewModel.CadViewModel.ZeichneNeu();
             }
-            _projekt.ProjektEigenschaftenBackstageTab.IsSelected = true;
+            ((TabItem)_projekt.ProjektEigenschaftenBackstageTab).IsSelected = true;
             if (dialogResult != DialogResult.Cancel)
             {
                 _hauptfenster.PositionListe.PositionSteuerelement.SelektiereErstePosition();

@@ -72,7 +72,7 @@ namespace IsokorbKST.View.Steuerelemente.Drucken
             string druckerBezeichnung = "";
             try
             {
-                druckerBezeichnung = _projektDrucken.druckerAuswahl.Text;
+                druckerBezeichnung = ((ComboBox)_projektDrucken.druckerAuswahl).Text;
                 if (!String.IsNullOrEmpty(druckerBezeichnung))
                 {
                 PrintServer druckServer = null;
